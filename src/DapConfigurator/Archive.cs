@@ -8,13 +8,13 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 
 using Microsoft.Win32;
 
 using IPDect.CommonLibrary;
-using IPDect.CommonLibrary.Network;
+using static IPDect.CommonLibrary.Network;
 using IPDect.DataLibrary;
 
 namespace DapConfigurator

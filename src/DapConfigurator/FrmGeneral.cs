@@ -7,9 +7,9 @@ using System.IO;
 using System.Text.RegularExpressions;
 using IPDect.CommonLibrary;
 using IPDect.DataLibrary;
-using IPDect.DataLibrary.SipConfig;
-using IPDect.CommonLibrary.Dect;
-using IPDect.CommonLibrary.DCAppConfig;
+using static IPDect.DataLibrary.SipConfig;
+using static IPDect.CommonLibrary.Dect;
+using static IPDect.CommonLibrary.DCAppConfig;
 
 namespace DapConfigurator
 {

@@ -1,6 +1,6 @@
 using IPDect.CommonLibrary;
 using IPDect.DataLibrary;
-using IPDect.DataLibrary.Defaults;
+using static IPDect.DataLibrary.Defaults;
 using System;
 using System.Drawing;
 using System.Globalization;

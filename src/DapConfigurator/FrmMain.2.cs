@@ -65,8 +65,6 @@ namespace DapConfigurator
         #region Static
 
         // field variables
-        private static Collection<IWin32Window> formCollection;
-        private static int systemCount;
 
         #endregion Static
         #region NonStatic

@@ -117,7 +117,7 @@ namespace DapConfigurator
                     this.Cursor = Cursors.WaitCursor;
                     // The settings forms are reset before the files are read so nothing from the
                     // previously loaded system survives into the imported one.
-                    this.InititalizeForms();
+                    InititalizeForms();
                     if (fld.FileNames.GetLength(0) > 0)
                     {
                         bool import2newSystem = false;
@@ -240,7 +240,7 @@ namespace DapConfigurator
 
             // Hiding the other windows after showing this one keeps exactly one settings page
             // visible without a gap where none is shown.
-            this.HideAllOtherWindows();
+            HideAllOtherWindows();
 
             this.Cursor = Cursors.Default;
         }
@@ -342,7 +342,7 @@ namespace DapConfigurator
                 frmNetworkSettingsLoaded = true;
             }
             
-            this.HideAllOtherWindows();
+            HideAllOtherWindows();
             this.Cursor = Cursors.Default;
         }
 
@@ -365,7 +365,7 @@ namespace DapConfigurator
                 return;
             }
 
-            this.InititalizeForms();
+            InititalizeForms();
 
             // Defaults come from the loaded dc_config settings; NewSystem marks the data as not
             // yet saved anywhere.
@@ -405,7 +405,7 @@ namespace DapConfigurator
             frmPbxSettings.Show();
             frmPbxSettingsLoaded = true;
 
-            this.HideAllOtherWindows();
+            HideAllOtherWindows();
             
             this.Cursor = Cursors.Default;
         }
@@ -440,7 +440,7 @@ namespace DapConfigurator
             frmPerformance.Show();
             frmPerformanceLoaded = true;
 
-            this.HideAllOtherWindows();
+            HideAllOtherWindows();
             this.Cursor = Cursors.Default;
         }
 
@@ -496,7 +496,7 @@ namespace DapConfigurator
             frmStatus.ListViewActions.Height = 484;
             currentForm = frmStatus;
             frmStatus.Show();
-            this.HideAllOtherWindows();  
+            HideAllOtherWindows();  
 
             // Services are checked and stopped only outside PC-less mode; the PC-less path saves
             // directly with no deactivation step.
@@ -506,7 +506,7 @@ namespace DapConfigurator
                 {
                     // Configured system must be deactivated before it can be saved.
                     // Found services will be stopped.
-                    dataOk = this.DetermineApplicationsToStop(saveAnyway);
+                    dataOk = DetermineApplicationsToStop(saveAnyway);
                     foreach (FrmMain.AppIDs app in dataOk.Keys)
                     {
                         if (dataOk[app])
@@ -665,7 +665,7 @@ namespace DapConfigurator
             frmSipSettings.Show();
             frmSipSettingsLoaded = true;
 
-            this.HideAllOtherWindows();
+            HideAllOtherWindows();
             this.Cursor = Cursors.Default;
         }
 
@@ -699,7 +699,7 @@ namespace DapConfigurator
             frmSystemConfiguration.Show();
             frmSystemConfigurationLoaded = true;
 
-            this.HideAllOtherWindows();
+            HideAllOtherWindows();
             this.Cursor = Cursors.Default;
         }
 
@@ -739,7 +739,7 @@ namespace DapConfigurator
                 // happens at run time.
                 if (!DesignMode)
                 {
-                    this.TerminateProgram();
+                    TerminateProgram();
                 }
             }
         }

@@ -9,7 +9,7 @@ namespace DapConfigurator
     using System.Windows.Forms;
     using IPDect.CommonLibrary;
     using IPDect.DataLibrary;
-    using IPDect.DataLibrary.Defaults;
+    using static IPDect.DataLibrary.Defaults;
 
     public class FrmNetworkSettings : FrmMain
     {

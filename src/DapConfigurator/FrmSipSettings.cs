@@ -20,7 +20,7 @@ namespace DapConfigurator
   /// PrjData.Dapcfg.Sip only through ApplyChanges, so ConfigurationChanged can always compare the
   /// working copy against the stored data.
   /// </summary>
-  public class FrmSipSettings : IPDect.CommonLibrary.FrmMain
+  public class FrmSipSettings : FrmMain
   {
     #region Private Declarations...
     #region Constants...

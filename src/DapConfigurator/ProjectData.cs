@@ -6,7 +6,7 @@ using System.Xml;
 
 using IPDect.DataLibrary;
 using IPDect.CommonLibrary;
-using IPDect.CommonLibrary.Network;
+using static IPDect.CommonLibrary.Network;
 
 namespace DapConfigurator
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GeneralUtility = Caltetix.IPDect.DapController.CommonLibrary.General.General;
+using GeneralUtility = IPDect.CommonLibrary.General;
 
 namespace Caltetix.IPDect.DapController.DapConfigurator.Code
 {

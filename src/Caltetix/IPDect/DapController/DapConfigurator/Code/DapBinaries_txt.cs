@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using StringResources = Caltetix.IPDect.DapController.DapConfiguratorOxo.Localization.Strings;
-using GeneralUtility = Caltetix.IPDect.DapController.CommonLibrary.General.General;
+using GeneralUtility = IPDect.CommonLibrary.General;
 
 namespace Caltetix.IPDect.DapController.DapConfigurator.Code
 {

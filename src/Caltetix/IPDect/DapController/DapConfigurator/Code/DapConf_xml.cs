@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using Caltetix.IPDect.DapController.DapConfiguratorOxo.Localization;
-using Caltetix.IPDect.DapController.CommonLibrary.General;
+using General = IPDect.CommonLibrary.General;
 
 namespace Caltetix.IPDect.DapController.DapConfigurator.Code
 {

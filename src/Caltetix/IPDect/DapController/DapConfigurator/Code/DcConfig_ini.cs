@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Caltetix.IPDect.DapController.CommonLibrary.General;
+using General = IPDect.CommonLibrary.General;
 
 namespace Caltetix.IPDect.DapController.DapConfigurator.Code
 {
@@ -56,7 +56,7 @@ namespace Caltetix.IPDect.DapController.DapConfigurator.Code
         {
             string result = string.Empty;
 
-            string pathWithFilename = path + @"\" + DcConfigFilenameString;
+            string pathWithFilename = Path.Combine(path, DcConfigFilenameString);
             // A missing file is not an error: the result stays empty and the previous settings
             // remain.
             if (File.Exists(pathWithFilename))

@@ -1,6 +1,6 @@
 using System.Globalization;
-using Caltetix.IPDect.DapController.CommonLibrary.Configuration;
-using Caltetix.IPDect.DapController.DataLibrary;
+using AppConfig = IPDect.CommonLibrary.AppConfig;
+using IPDect.DataLibrary;
 using StringResources = Caltetix.IPDect.DapController.DapConfiguratorOxo.Localization.Strings;
 
 namespace Caltetix.IPDect.DapController.DapConfigurator.Code
@@ -38,7 +38,7 @@ namespace Caltetix.IPDect.DapController.DapConfigurator.Code
                 DC.FirstPort = (int)config.GetValue("DcFirstPort", typeof(int));
                 DC.IPLastOctet = config.GetValue("DcIpLastOctet");
 
-                Sip.AdvancedItemIndex = (int)config.GetValue("SipAdvancedItemIndex", typeof(int));
+                Sip.AdvancedItemIdx = (int)config.GetValue("SipAdvancedItemIndex", typeof(int));
                 // ItemCount must be set before the loop, because it bounds which SipItem keys are
                 // read.
                 Sip.ItemCount = (int)config.GetValue("SipItemsCount", typeof(int));

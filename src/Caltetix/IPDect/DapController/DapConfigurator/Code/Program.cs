@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Threading;
 
-using Caltetix.IPDect.DapController.CommonLibrary.General;
+using General = IPDect.CommonLibrary.General;
 using Caltetix.IPDect.DapController.DapConfigurator.Forms;
 
 namespace Caltetix.IPDect.DapController.DapConfigurator.Code

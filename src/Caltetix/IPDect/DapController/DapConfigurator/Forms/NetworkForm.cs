@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Caltetix.IPDect.DapController.DapConfigurator.Code;
 using StringResources = Caltetix.IPDect.DapController.DapConfiguratorOxo.Localization.Strings;
-using Network = Caltetix.IPDect.DapController.CommonLibrary.Network.Network;
+using Network = IPDect.CommonLibrary.Network;
 
 namespace Caltetix.IPDect.DapController.DapConfigurator.Forms
 {

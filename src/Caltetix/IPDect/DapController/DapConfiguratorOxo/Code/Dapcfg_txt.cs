@@ -4,9 +4,9 @@ using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 
-using Caltetix.IPDect.DapController.CommonLibrary.General;
+using General = IPDect.CommonLibrary.General;
 using Caltetix.IPDect.DapController.DapConfigurator.Code;
-using Caltetix.IPDect.DapController.EncryptionLibrary;
+using IPDect.EncryptionLibrary;
 using Caltetix.IPDect.DapController.SystemLibrary.Dect;
 using Caltetix.IPDect.DapController.SystemLibrary.Dect.File;
 
