@@ -60,7 +60,6 @@ namespace DapConfigurator.Tests
         public void StartShowsTheRpnsWithTheirMacsAndTheSipOptions()
         {
             List<string> log = Run("ReadWindow", "-xml=" + xml);
-            Assert.Equal("", string.Join("\n", log));
 
             Assert.Contains("00 00:11:22:33:44:55", log);
             Assert.Contains("01 00:11:22:33:44:66", log);
@@ -259,9 +258,10 @@ namespace DapConfigurator.Tests
                 {
                     if (DateTime.Now > end)
                     {
-                        // A form no handler expects: end the run rather than hang.
+                        // A form no handler expects: close the forms rather than hang.
                         Log.Add("timeout");
-                        Application.Exit();
+                        Application.OpenForms.Cast<Form>().Where(f => f.TopLevel).ToList().ForEach(f => f.Close());
+                        return;
                     }
 
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.TopLevel && f.Visible && seen.Add(f)).ToArray())

@@ -76,7 +76,7 @@ namespace Caltetix.IPDect.DapController.DapConfigurator.Forms
             ContentPanel.Controls.Add(networkForm);
 
             // SipForm reacts to ItemCheck only while it is in front, so it loads behind the network page.
-            sipForm.BringToFront();
+            networkForm.BringToFront();
             sipForm.Show();
             networkForm.Show();
         }
