@@ -16,6 +16,9 @@ namespace DapConfigurator.Tests
         private readonly string root = Path.Combine(Path.GetTempPath(), "dapconf-start-" + Guid.NewGuid().ToString("N"));
         private readonly string program;
 
+        /// <summary>The prepared copy of the program's folder.</summary>
+        internal string Program { get { return program; } }
+
         public StartupTests()
         {
             string built = AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "DapConfigurator.Tests"), Path.Combine("src", "DapConfigurator"));
@@ -80,7 +83,7 @@ namespace DapConfigurator.Tests
             }
         }
 
-        private List<string> Run(params string[] args)
+        internal List<string> Run(params string[] args)
         {
             ProcessStartInfo start = new ProcessStartInfo("mono", "StartupRunner.exe " + string.Join(" ", args))
             {

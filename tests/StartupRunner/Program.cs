@@ -13,11 +13,13 @@ namespace DapConfigurator.Tests
     /// "start [password]" runs dapconf's Main: each message is printed as "MSG:" and answered OK, a
     /// password box gets the password, and at Home, once its menu is enabled, "HOME" is printed and
     /// Exit is clicked. "password p" stores a password as About does; "multiband [value]"
-    /// prints (and first sets) the Multiband registry value.
+    /// prints (and first sets) the Multiband registry value. "call dll type method" starts as "start"
+    /// does and, at Home, prints the lines that the static method (Form home) of that test class returns.
     /// </summary>
     public static class Program
     {
         private static bool home;
+        private static string[] call;
 
         [STAThread]
         public static int Main(string[] args)
@@ -37,7 +39,8 @@ namespace DapConfigurator.Tests
                     Console.WriteLine(RegKeys.GetMultiBand);
                     break;
                 default:
-                    string password = (args.Length > 1) ? args[1] : string.Empty;
+                    call = (args[0] == "call") ? args : null;
+                    string password = (args.Length > 1 && call == null) ? args[1] : string.Empty;
                     MsgBox.Answer = (text, caption, buttons) => { Console.WriteLine("MSG:" + text.Replace("\n", "\\n")); return DialogResult.OK; };
                     Application.Idle += (s, e) => Answer(password);
                     AppDomain.CurrentDomain.ExecuteAssembly(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dapconf.exe"));
@@ -64,6 +67,21 @@ namespace DapConfigurator.Tests
                     Type main = form.GetType().BaseType;
                     home = true;
                     Console.WriteLine("HOME");
+                    if (call != null)
+                    {
+                        try
+                        {
+                            MethodInfo method = Assembly.LoadFrom(call[1]).GetType(call[2]).GetMethod(call[3]);
+                            foreach (string line in (System.Collections.Generic.IEnumerable<string>)method.Invoke(null, new object[] { form }))
+                            {
+                                Console.WriteLine(line);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            Console.WriteLine("ERROR:" + (ex.InnerException ?? ex));
+                        }
+                    }
                     ((Button)main.GetField("ButtonExit", Field).GetValue(form)).PerformClick();
                 }
             }
