@@ -567,6 +567,7 @@ namespace DapConfigurator
 
             systemCount = Directory.GetDirectories(systemFolder).Length;
             frmHome.TextBoxSelectedSystem.Text = string.Empty;
+            frmHome.FillSystemList();
             if (prjData.SystemName.Equals(systemName, StringComparison.InvariantCultureIgnoreCase))
             {
                 prjData.Initialize(dccfg);
@@ -678,6 +679,19 @@ namespace DapConfigurator
         private void ConfigureWindowsFirewall(IPDect.CommonLibrary.Firewall.Action action)
         {
             Diag.Trace(Diag.TraceLevels.Trace, "Configure Windows firewall: ", action.ToString());
+
+            // The programs that take connections from the DAPs and the web application.
+            string[] services = { "DAP-DDS", "DAP-PCR", "FWU" };
+            foreach (string service in services)
+            {
+                if (ServiceHandler.ServicePresent(service))
+                {
+                    IPDect.CommonLibrary.Firewall.WindowsFirewall.Configure(action, service, ServiceHandler.ServiceFullPath(service));
+                }
+            }
+
+            IPDect.CommonLibrary.Firewall.WindowsFirewall.Configure(action, "DHCP server", defData.Files.DhcpExe);
+            IPDect.CommonLibrary.Firewall.WindowsFirewall.Configure(action, "TFTP server", defData.Files.TftpExe);
         }
 
         #endregion Menu

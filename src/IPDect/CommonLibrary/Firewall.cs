@@ -12,3 +12,54 @@ namespace IPDect.CommonLibrary.Firewall
         Close,
     }
 }
+
+namespace IPDect.CommonLibrary.Firewall
+{
+    using System;
+    using System.Diagnostics;
+
+    /// <summary>
+    /// The Windows firewall exceptions of the DAP controller's programs, set through the firewall
+    /// tool netsh. Errors are traced and swallowed: a firewall that cannot be reached must not
+    /// stop a save.
+    /// </summary>
+    public static class WindowsFirewall
+    {
+        /// <summary>
+        /// Opens (adds an inbound allow rule for) or closes (deletes the rule of) one program.
+        /// </summary>
+        /// <param name="action">open or close</param>
+        /// <param name="ruleName">name of the rule, e.g. the service name</param>
+        /// <param name="program">full path of the program's exe</param>
+        /// <returns>true when the firewall tool succeeded</returns>
+        public static bool Configure(Action action, string ruleName, string program)
+        {
+            string arguments = (action == Action.Open)
+                ? General.Format("advfirewall firewall add rule name=\"{0}\" dir=in action=allow program=\"{1}\" enable=yes", ruleName, program)
+                : General.Format("advfirewall firewall delete rule name=\"{0}\" program=\"{1}\"", ruleName, program);
+            try
+            {
+                using (Process proc = new Process())
+                {
+                    proc.StartInfo.FileName = "netsh";
+                    proc.StartInfo.Arguments = arguments;
+                    proc.StartInfo.UseShellExecute = false;
+                    proc.StartInfo.CreateNoWindow = true;
+                    proc.Start();
+                    if (proc.WaitForExit(30000) && (proc.ExitCode == 0))
+                    {
+                        return true;
+                    }
+                }
+
+                Diag.Trace(Diag.TraceLevels.Error, "Firewall not configured: netsh ", arguments);
+            }
+            catch (Exception ex)
+            {
+                Diag.Trace(Diag.TraceLevels.Exception, ex);
+            }
+
+            return false;
+        }
+    }
+}
