@@ -216,7 +216,7 @@ namespace DapConfigurator
         /// <summary>
         /// Lists the systems in the system folder and refreshes the menu.
         /// </summary>
-        private void FillSystemList()
+        internal void FillSystemList()
         {
             // The list is read anew each time, as systems come and go by New, Import, Delete.
             ListBoxSystems.Items.Clear();

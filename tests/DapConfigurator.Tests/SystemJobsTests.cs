@@ -1,0 +1,385 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IPDect.CommonLibrary;
+using Xunit;
+
+namespace DapConfigurator.Tests
+{
+    /// <summary>
+    /// The left menu's system jobs: dapconf is started by tests/StartupRunner ("call") from a copy of
+    /// the program's folder, and at Home one of the static job methods below clicks through the job
+    /// inside that process; each line it returns is printed, and the test checks them and the files.
+    /// </summary>
+    public class SystemJobsTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        private readonly string root = Path.Combine(Path.GetTempPath(), "dapconf-jobs-" + Guid.NewGuid().ToString("N"));
+        private readonly string program;
+        private readonly string systems;
+
+        public SystemJobsTests()
+        {
+            string built = AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "DapConfigurator.Tests"), Path.Combine("src", "DapConfigurator"));
+            string runner = AppDomain.CurrentDomain.BaseDirectory.Replace("DapConfigurator.Tests", "StartupRunner");
+
+            program = Path.Combine(root, "program");
+            systems = Path.Combine(program, "Systems");
+            foreach (string file in Directory.GetFiles(built, "*", SearchOption.AllDirectories).Where(f => !f.Contains("Systems")))
+            {
+                string target = Path.Combine(program, file.Substring(built.Length).TrimStart(Path.DirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            File.Copy(Path.Combine(runner, "StartupRunner.exe"), Path.Combine(program, "StartupRunner.exe"), true);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void NewSystemOpensGeneralWithDefaultsAndSaveWritesItsFiles()
+        {
+            Directory.CreateDirectory(Path.Combine(systems, "My System"));
+            File.WriteAllText(Path.Combine(systems, "My System", "ds.txt"), string.Empty);
+            List<string> lines = Run(nameof(NewAndSave));
+            Assert.Contains("NAME:My System1", lines);
+            string data = Path.Combine(systems, "Plant A");
+            foreach (string file in new[] { "dapcfg.txt", "ds.txt", "settings.xml", "customer.xml", "web.config" })
+            {
+                Assert.True(File.Exists(Path.Combine(data, file)), file);
+                Assert.Contains(lines, l => l.StartsWith("LOG:") && l.Contains(file));
+            }
+            Assert.Contains("4910c425.dwl", File.ReadAllText(Path.Combine(data, "dapcfg.txt")));
+            Assert.Contains("1234ABCD", File.ReadAllText(Path.Combine(data, "ds.txt")));
+        }
+
+        public static IEnumerable<string> NewAndSave(Form home)
+        {
+            List<string> log = new List<string>();
+            Click("ButtonNewSystem");
+            log.Add("NAME:" + Text("TextBoxSystemName"));
+            Text("TextBoxSystemName", "Plant A");
+            Text("TextBoxDapPackage", "4910c425.dwl");
+            Click("ButtonApply");
+            Click("ButtonDectSettings");
+            Text("TextBoxPari", "1234ABCD");
+            Click("ButtonApply");
+            MsgBox.Answer = (text, caption, buttons) => { log.Add("MSG:" + text); return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.No; };
+            Click("ButtonSaveSystem");
+            log.AddRange(Log());
+            Click("ButtonHome");
+            return log;
+        }
+
+        [Fact]
+        public void SaveHelpNamesTheMissingPari()
+        {
+            Assert.Contains(Run(nameof(NewWithoutPari)), l => l.StartsWith("MSG:Cannot save system because:") && l.Contains("- No valid PARI entered"));
+        }
+
+        public static IEnumerable<string> NewWithoutPari(Form home)
+        {
+            Click("ButtonNewSystem");
+            Text("TextBoxDapPackage", "4910c425.dwl");
+            Click("ButtonApply");
+            yield return "SAVE:" + Page().Controls.Find("ButtonSaveSystem", true)[0].Enabled;
+            typeof(Control).GetMethod("OnMouseHover", Any).Invoke(Page().Controls.Find("LabelSaveHelp", true)[0], new object[] { EventArgs.Empty });
+            Click("ButtonHome");
+        }
+
+        [Fact(Skip = "unfinished: leaving the General page after Modify opens FrmChanges, which no hook answers")]
+        public void ModifyLoadsTheSavedSystemAndFolderWithoutDsTxtIsRefused()
+        {
+            Seed("Plant B");
+            Seed("Broken");
+            File.Delete(Path.Combine(systems, "Broken", "ds.txt"));
+            List<string> lines = Run(nameof(Modify));
+            Assert.Contains("NAME:Plant B|4910c425.dwl", lines);
+            Assert.Contains(lines, l => l.StartsWith("LOG:") && l.Contains("Mandatory file ds.txt not present in"));
+        }
+
+        public static IEnumerable<string> Modify(Form home)
+        {
+            Select("Plant B");
+            Click("ButtonModify");
+            yield return "NAME:" + Text("TextBoxSystemName") + "|" + Text("TextBoxDapPackage");
+            Click("ButtonHome");
+            Select("Broken");
+            Click("ButtonModify");
+            foreach (string line in Log())
+            {
+                yield return line;
+            }
+        }
+
+        [Fact(Skip = "unfinished: leaving the General page after Modify opens FrmChanges, which no hook answers")]
+        public void ExportThenImportOfTheZipGivesTheSystemBack()
+        {
+            Seed("Plant B");
+            List<string> lines = Run(nameof(ExportAndImport), "EXPORT=" + Path.Combine(root, "Plant C.zip"));
+            Assert.Contains("MSG:No export folder selected!\n\nExport aborted.", lines);
+            string zip = File.ReadAllText(Path.Combine(root, "Plant C.zip"));
+            Assert.Contains("ds.txt", zip);
+            Assert.Contains("dapcfg.txt", zip);
+            Assert.Contains("NAME:Plant C|4910c425.dwl", lines);
+            Assert.Contains("1234ABCD", File.ReadAllText(Path.Combine(systems, "Plant C", "ds.txt")));
+        }
+
+        public static IEnumerable<string> ExportAndImport(Form home)
+        {
+            string zip = Environment.GetEnvironmentVariable("EXPORT");
+            Select("Plant B");
+            Click("ButtonModify");
+            FileDialog(null);
+            Click("ButtonExport");
+            FileDialog(zip);
+            Click("ButtonExport");
+            FileDialog("\"" + zip + "\"");
+            Click("ButtonImport");
+            yield return "NAME:" + Text("TextBoxSystemName") + "|" + Text("TextBoxDapPackage");
+            Click("ButtonApply");
+            Click("ButtonSaveSystem");
+            Click("ButtonHome");
+        }
+
+        [Fact(Skip = "unfinished: see report")]
+        public void ImportOfSeparateFilesAndOfNoConfigurationFile()
+        {
+            Seed("Plant B");
+            Directory.Move(Path.Combine(systems, "Plant B"), Path.Combine(root, "files"));
+            File.WriteAllText(Path.Combine(root, "files", "notes.txt"), "no configuration");
+            List<string> lines = Run(nameof(ImportFiles), "IMPORT=" + Path.Combine(root, "files"));
+            Assert.Contains("MSG:None of the files matches the import criteria!", lines);
+            Assert.Contains("NAME:|4910c425.dwl", lines);
+        }
+
+        public static IEnumerable<string> ImportFiles(Form home)
+        {
+            DapConfUserSettings.ImportFolder = Environment.GetEnvironmentVariable("IMPORT");
+            FileDialog("\"notes.txt\"");
+            Click("ButtonImport");
+            FileDialog("\"ds.txt\" \"dapcfg.txt\"");
+            Click("ButtonImport");
+            yield return "NAME:" + Text("TextBoxSystemName") + "|" + Text("TextBoxDapPackage");
+            Click("ButtonHome");
+        }
+
+        [Fact]
+        public void DeleteRemovesTheFolderAndHomeNoLongerListsIt()
+        {
+            Seed("Plant B");
+            Seed("Plant D");
+            List<string> lines = Run(nameof(Delete));
+            Assert.False(Directory.Exists(Path.Combine(systems, "Plant B")));
+            Assert.Contains("LIST:Plant D", lines);
+        }
+
+        public static IEnumerable<string> Delete(Form home)
+        {
+            MsgBox.Answer = (text, caption, buttons) => DialogResult.Yes;
+            Select("Plant B");
+            Click("ButtonDelete");
+            yield return "LIST:" + string.Join(",", All(Page()).OfType<ListBox>().Single().Items.Cast<object>());
+        }
+
+        [Fact]
+        public void ExitSavesTheWindowPosition()
+        {
+            Run(nameof(Exit));
+            Assert.Contains("<Setting name=\"WindowLeft\">123</Setting>", File.ReadAllText(Path.Combine(root, "config", "DapConfSettings.xml")));
+        }
+
+        public static IEnumerable<string> Exit(Form home)
+        {
+            home.Left = 123;
+            Click("ButtonExit");
+            yield break;
+        }
+
+        [Fact(Skip = "unfinished: the PC-less save writes no dapcfg.txt yet")]
+        public void DownloadFromTheDapGivesAPcLessSystemThatSaveWrites()
+        {
+            string served = Path.Combine(root, "dap");
+            Directory.CreateDirectory(served);
+            File.WriteAllText(Path.Combine(served, "dapcfg.txt"), "[DAP-IMAGEFILE]\n4910b425.dwl\n\n[DS]\n127.0.0.1 5000-5009\n\n[DAP]\n239.1.1.1 6000-6999 1 ;\n\n" +
+                "[RPNADM]\n000 00-11-22-33-44-55 127.0.0.1\n\n[PARI]\n1234ABCD\n\n[PARAM DEV LIST]\n1 6\n9 2\n\n");
+            string stub = AppDomain.CurrentDomain.BaseDirectory.Substring(0, AppDomain.CurrentDomain.BaseDirectory.IndexOf("tests")) + "stubs/dap/dap.py";
+            using (Process dap = Process.Start(new ProcessStartInfo("python3", "-u \"" + stub + "\" \"" + served + "\" 127.0.0.1 0") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                try
+                {
+                    string port = dap.StandardOutput.ReadLine().Split(':').Last();
+                    List<string> lines = Run(nameof(Download), "DAP=127.0.0.1:" + port);
+                    Assert.Contains(lines, l => l.StartsWith("DAPS:RPN-00  127.0.0.1  present"));
+                    Assert.Contains("00-11-22-33-44-55", File.ReadAllText(Directory.GetFiles(systems, "dapcfg.txt", SearchOption.AllDirectories).Single()));
+                }
+                finally
+                {
+                    dap.Kill();
+                }
+            }
+        }
+
+        public static IEnumerable<string> Download(Form home)
+        {
+            Click("ButtonDownload");
+            All(Page()).OfType<TextBox>().Single(t => t.TabIndex == 31).Text = Environment.GetEnvironmentVariable("DAP");
+            Click("ButtonDownload");
+            yield return "DAPS:" + string.Join("|", All(Page()).OfType<Label>().Where(l => l.Text.StartsWith("RPN-")).Select(l => l.Text));
+            foreach (string line in Log())
+            {
+                yield return line;
+            }
+            FormMsgBox.Answer = box => FormMsgBox.Buttons.Right;
+            Click("ButtonSaveSystem");
+            foreach (string line in Log())
+            {
+                yield return line;
+            }
+            Click("ButtonHome");
+        }
+
+        private void Seed(string name)
+        {
+            Directory.CreateDirectory(Path.Combine(systems, name));
+            File.WriteAllText(Path.Combine(systems, name, "ds.txt"), "[PARI]\n1234ABCD\n\n[PARAM DEV LIST]\n1 2\n\n");
+            File.WriteAllText(Path.Combine(systems, name, "dapcfg.txt"), "[DAP-IMAGEFILE]\n4910c425.dwl\n\n[DS]\n127.0.0.1 5000-5009\n\n[PARI]\n1234ABCD\n\n");
+        }
+
+        #region Helpers of the job methods (they run in dapconf's process)
+
+        /// <summary>Runs an action once on the next tick, when a modal dialog is open.</summary>
+        private static void Answer(Action action)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) => { timer.Dispose(); action(); };
+            timer.Start();
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        /// <summary>The visible page of dapconf.</summary>
+        private static Form Page()
+        {
+            return Application.OpenForms.Cast<Form>().Last(f => f.Visible && f.GetType().BaseType.Name == "FrmMain");
+        }
+
+        /// <summary>Clicks a button of the visible page as the user does.</summary>
+        private static void Click(string button)
+        {
+            Form page = Page();
+            page.Controls.Find(button, true).Cast<Button>().Single().PerformClick();
+            if (Page() != page)
+            {
+                // A window manager activates the page shown; the pages load their data then.
+                typeof(Form).GetMethod("OnActivated", Any).Invoke(Page(), new object[] { EventArgs.Empty });
+            }
+        }
+
+        /// <summary>Chooses a system in Home's list.</summary>
+        private static void Select(string name)
+        {
+            All(Page()).OfType<ListBox>().Single().SelectedItem = name;
+        }
+
+        /// <summary>The lines of the status page's list.</summary>
+        private static IEnumerable<string> Log()
+        {
+            Form status = (Form)Get(Page().GetType().Assembly.GetType("DapConfigurator.FrmMain"), "frmStatus");
+            return ((ListView)status.Controls.Find("ListViewActions", true)[0]).Items.Cast<ListViewItem>().Select(i => "LOG:" + i.Text + " " + string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(x => x.Text)));
+        }
+
+        /// <summary>Answers the next file dialog with the name(s) given, or cancels it.</summary>
+        private static void FileDialog(string names)
+        {
+            Answer(() =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().Last();
+                if (names != null)
+                {
+                    All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = names;
+                }
+                All(dialog).OfType<Button>().First(b => b.Text == (names == null ? "Cancel" : "Open") || b.Text == "Save").PerformClick();
+            });
+        }
+
+        /// <summary>Gets the text of a box of the visible page.</summary>
+        private static string Text(string box)
+        {
+            return Page().Controls.Find(box, true).Single().Text;
+        }
+
+        /// <summary>Types a text into a box of the visible page.</summary>
+        private static void Text(string box, string text)
+        {
+            Page().Controls.Find(box, true).Single().Text = text;
+        }
+
+        /// <summary>Gets a member (field or property, static or not) of dapconf's objects.</summary>
+        private static object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            for (; type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, Any);
+                PropertyInfo property = type.GetProperty(name, Any);
+                if (field != null || property != null)
+                {
+                    object o = target is Type ? null : target;
+                    return (field != null) ? field.GetValue(o) : property.GetValue(o);
+                }
+            }
+            throw new MissingMemberException(name);
+        }
+
+        #endregion
+
+        private List<string> Run(string job, params string[] environment)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", string.Join(" ", "StartupRunner.exe call", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DapConfigurator.Tests.dll"), typeof(SystemJobsTests).FullName, job))
+            {
+                WorkingDirectory = program,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(root, "registry");
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(root, "config");
+            start.EnvironmentVariables["DAPCONF_SERVICES"] = Path.Combine(root, "services");
+            start.EnvironmentVariables["TMPDIR"] = root;
+            foreach (string variable in environment)
+            {
+                start.EnvironmentVariables[variable.Split('=')[0]] = variable.Substring(variable.IndexOf('=') + 1);
+            }
+            using (Process process = Process.Start(start))
+            using (new System.Threading.Timer(_ => process.Kill(), null, 60000, -1))
+            {
+                List<string> lines = new List<string>();
+                string line;
+                while ((line = process.StandardOutput.ReadLine()) != null)
+                {
+                    lines.Add(line);
+                }
+                process.WaitForExit();
+                return lines;
+            }
+        }
+    }
+}
