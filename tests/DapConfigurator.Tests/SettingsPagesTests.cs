@@ -1,0 +1,427 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IPDect.CommonLibrary;
+using Xunit;
+
+namespace DapConfigurator.Tests
+{
+    /// <summary>
+    /// S1-S10, J20: each settings page of dapconf on a loaded system. Each test starts dapconf through
+    /// StartupRunner ("call"); at Home the runner hands the main window to one of the In* methods below,
+    /// which drive the pages as FrmMain does and return lines the test checks with the saved files.
+    /// </summary>
+    public class SettingsPagesTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        private static Form main;
+        private static List<string> messages;
+        private static DialogResult changesAnswer = DialogResult.No;
+        private readonly StartupTests start = new StartupTests();
+
+        public void Dispose()
+        {
+            start.Dispose();
+        }
+
+        [Fact]
+        public void GeneralNameAndPackageReachSavedSystem()
+        {
+            List<string> lines = Call(nameof(InGeneral));
+            Assert.Equal(new[] { "MSG:Filename does not match with PBX type!", "[]" }, lines);
+            Assert.Contains("4910c425.dwl", File.ReadAllText(Saved("dapcfg.txt")));
+        }
+
+        public static IEnumerable<string> InGeneral(Form home)
+        {
+            List<string> lines = NewSystem(home, "4910a425.dwl");
+            lines[0] = lines[0].Substring(0, lines[0].IndexOf('\\'));
+            lines.Add("[" + Data("Dapcfg.Dap.DapPackage") + "]");
+            Form general = Page("frmGeneral", null);
+            Control<TextBox>(general, "TextBoxDapPackage").Text = "4910c425.dwl";
+            Apply(general);
+            Click("ButtonSaveSystem_Click");
+            return Done(lines);
+        }
+
+        [Fact]
+        public void CustomerEditReachesCustomerXml()
+        {
+            Assert.Equal(new[] { "", "", "Acme" }, Call(nameof(InCustomer)));
+            Assert.Contains("<CustomerName>Acme</CustomerName>", File.ReadAllText(Saved("customer.xml")));
+        }
+
+        public static IEnumerable<string> InCustomer(Form home)
+        {
+            return OnPage(home, "ButtonCustomer_Click", "frmCustomer", "FrmCustomer_Activated", "TextBoxCustomerName", null, "Acme");
+        }
+
+        [Fact]
+        public void IpSettingsMulticastReachesDapcfg()
+        {
+            Assert.Equal(new[] { "239.1.1.1", "False", @"MSG:Invalid multicast address (10.1.1.1)!\n\nMulticast address must be in the range 224.x.y.z to 239.x.y.z.", "239.1.1.1", "239.1.1.1", "239.2.2.2" }, Call(nameof(InIpSettings)).Take(6));
+            Assert.Contains("239.2.2.2 6000-12457", File.ReadAllText(Saved("dapcfg.txt")));
+        }
+
+        public static IEnumerable<string> InIpSettings(Form home)
+        {
+            return OnPage(home, "ButtonIpSettings_Click", "frmIpSettings", "FrmIpSettings_Activated", "TextBoxDapIp", "10.1.1.1", "239.2.2.2");
+        }
+
+        [Fact]
+        public void PbxConferenceIpReachesDapcfg()
+        {
+            Assert.Equal(new[] { "", "False", "MSG:Invalid subscription prefix (12a) entered!", "", "", "55" }, Call(nameof(InPbx)));
+            Assert.Contains("hs_sharing=yes\nhs_prefix=55", File.ReadAllText(Saved("dapcfg.txt")));
+        }
+
+        public static IEnumerable<string> InPbx(Form home)
+        {
+            return OnPage(home, "ButtonPbxSettings_Click", "frmPbxSettings", "FrmPbxSettings_Activated", "TextBoxHsPrefix", "12a", "55", (page, good) => Control<CheckBox>(page, "CheckBoxHsEnabled").Checked = true);
+        }
+
+        [Fact]
+        public void DectPariReachesDs()
+        {
+            Assert.Equal(new[] { "", "False", "MSG:PARI must have 8 hexadecimal digits!", "", "1234ABCD", "1234ABCD" }, Call(nameof(InDect)));
+            Assert.Contains("1234ABCD", File.ReadAllText(Saved("ds.txt")));
+        }
+
+        public static IEnumerable<string> InDect(Form home)
+        {
+            return OnPage(home, "ButtonDectSettings_Click", "frmDectSettings", "FrmDectSettings_Activated", "TextBoxPari", "12G4", "1234ABCD");
+        }
+
+        [Fact]
+        public void SystemConfigurationTtlReachesDapcfg()
+        {
+            Assert.Equal(new[] { "1", "False", "MSG:TTL must be a value from 1 to 32!", "1", "1", "5" }, Call(nameof(InSystemConfiguration)));
+            Assert.Contains("6000-12457 5", File.ReadAllText(Saved("dapcfg.txt")));
+        }
+
+        public static IEnumerable<string> InSystemConfiguration(Form home)
+        {
+            return OnPage(home, "ButtonSystemConfiguration_Click", "frmSystemConfiguration", "FrmSystemConfiguration_Activated", "TextBoxTtl", "0", "5", (page, good) =>
+            {
+                Control<ComboBox>(page, "ComboBoxSystemConfig").SelectedIndex = 2;
+                Control<TextBox>(page, "TextBoxAggSubnetMask").Text = "255.255.0.0";
+            });
+        }
+
+        [Fact]
+        public void NetworkVlanIdReachesDapcfg()
+        {
+            Assert.Equal(new[] { "0", "False", "MSG:Please enter the VLan ID!", "0", "0", "12" }, Call(nameof(InNetwork)));
+            Assert.Contains("VLANID=12", File.ReadAllText(Saved("dapcfg.txt")));
+        }
+
+        public static IEnumerable<string> InNetwork(Form home)
+        {
+            return OnPage(home, "ButtonNetworkSettings_Click", "frmNetworkSettings", "FrmNetworkSettings_Activated", "TextBoxVlanId", "", "12", (page, good) => Control<CheckBox>(page, "CheckBoxL2Qos").Checked = true);
+        }
+
+        [Fact]
+        public void SipRealmUserReachesDapcfg()
+        {
+            Assert.Equal(new[] { "", "False", "MSG:Please select the local time zone!", "", "", "bob" }, Call(nameof(InSip)));
+            Assert.Contains("bob", File.ReadAllText(Saved("dapcfg.txt")));
+        }
+
+        public static IEnumerable<string> InSip(Form home)
+        {
+            return OnPage(home, "ButtonSipSettings_Click", "frmSipSettings", "FrmSipSettings_Activated", "TextBoxUser1", "bob", "bob", (page, good) =>
+            {
+                Control<ComboBox>(page, "ComboBoxTzHrs").SelectedIndex = good ? 1 : -1;
+                Control<ComboBox>(page, "ComboBoxTzMin").SelectedIndex = good ? 0 : -1;
+                Control<TextBox>(page, "TextBoxRealm1").Text = "r1";
+                Control<TextBox>(page, "TextBoxPswd1").Text = "pw";
+            });
+        }
+
+        [Fact]
+        public void PerformanceEpmReachesWebConfig()
+        {
+            Assert.Equal(new[] { "15", "False", "MSG:EPM must be a value from 15 to 1440!", "15", "15", "30" }, Call(nameof(InPerformance)));
+            Assert.Contains("<add key=\"PcrEpmInterval\" value=\"30\" />", File.ReadAllText(Saved("web.config")));
+        }
+
+        public static IEnumerable<string> InPerformance(Form home)
+        {
+            return OnPage(home, "ButtonPerformanceEmailSettings_Click", "frmPerformance", "FrmPerformance_Activated", "TextBoxEPM", "5", "30");
+        }
+
+        [Fact]
+        public void TestMailReachesLocalSmtpServerAndBadRecipientIsRefused()
+        {
+            ProcessStartInfo info = new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:25")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            using (Process smtp = Process.Start(info))
+            {
+                try
+                {
+                    for (int i = 0; i < 50 && !Listening(); i++)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                    }
+                    Assert.Equal(new[] { "MSG:Invalid email address (admin.example.com)!", "MSG:Test email sent." }, Call(nameof(InTestMail)));
+                }
+                finally
+                {
+                    smtp.Kill();
+                }
+                string received = smtp.StandardOutput.ReadToEnd();
+                Assert.Contains("If you received this email then the test was successful!", received);
+                Assert.Contains("admin@example.com", received);
+            }
+        }
+
+        public static IEnumerable<string> InTestMail(Form home)
+        {
+            List<string> lines = NewSystem(home);
+            Click("ButtonPerformanceEmailSettings_Click");
+            Form page = Page("frmPerformance", "FrmPerformance_Activated");
+            Control<TextBox>(page, "TextBoxFrom").Text = "dapconf@example.com";
+            Control<TextBox>(page, "TextBoxSendTo").Text = "admin.example.com";
+            Click("ButtonTestEmail_Click");
+            Control<TextBox>(page, "TextBoxSendTo").Text = "admin@example.com";
+            Click("ButtonTestEmail_Click");
+            Wait(2);
+            return Done(lines);
+        }
+
+        [Fact]
+        public void PingOfThisMachineAnswers()
+        {
+            List<string> lines = Call(nameof(InPing));
+            Assert.Single(lines);
+            Assert.StartsWith(@"MSG:Ping status: Success\n\nAddress: 127.0.0.1\nRoundTrip time: ", lines[0]);
+        }
+
+        public static IEnumerable<string> InPing(Form home)
+        {
+            List<string> lines = NewSystem(home);
+            Invoke(home, "SendPing", "127.0.0.1");
+            Wait(1);
+            return Done(lines);
+        }
+
+        [Fact]
+        public void PcLessNetworkPoolReachesSystem()
+        {
+            List<string> lines = Call(nameof(InPcLessNetwork));
+            Assert.Equal(new[] { "False", "MSG:Invalid DAP IP address pool (10.0.0.20-10)!", "True", "10.0.0.10-20" }, lines.Skip(1));
+            Assert.NotEqual("10.0.0.10-20", lines[0]);
+        }
+
+        /// <summary>
+        /// A PC-less system (General: the "DAP Lite" SIP server) opens FrmNwkPCLessSettings from the
+        /// Network button. Not saved: the save of a PC-less system with no DAP stops in FrmStatus.HandleSystemMode.
+        /// </summary>
+        public static IEnumerable<string> InPcLessNetwork(Form home)
+        {
+            NewSystem(home, "4910b425.dwl", "DAP Lite", false);
+            Click("ButtonNetworkSettings_Click");
+            Form page = Page("frmNwkPCLessSettings", "FrmNwkPCLessSettings_Activated");
+            TextBox pool = Control<TextBox>(page, "TextBoxIpPool");
+            List<string> lines = new List<string> { pool.Text };
+            pool.Text = "10.0.0.20-10";
+            lines.Add(Apply(page).ToString());
+            lines.AddRange(Take());
+            pool.Text = "10.0.0.10-20";
+            lines.Add(Apply(page).ToString());
+            lines.Add((string)Data("Dhcp.IPAddressPool"));
+            return Done(lines);
+        }
+
+        #region In dapconf
+
+        /// <summary>New -> General page filled in -> Apply -> Save: the loaded system every test starts from.</summary>
+        private static List<string> NewSystem(Form home, string package = "4910c425.dwl", string pbx = null, bool save = true)
+        {
+            main = home;
+            Application.Idle += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "FrmChanges" && f.Visible).ToList().ForEach(f => f.DialogResult = changesAnswer);
+            messages = new List<string>();
+            MsgBox.Answer = (text, caption, buttons) => { messages.Add(text); return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes; };
+            FormMsgBox.Answer = box => FormMsgBox.Buttons.Right;
+            Click("ButtonNewSystem_Click");
+            Form general = Page("frmGeneral", "FrmGeneral_Activated");
+            if (pbx != null)
+            {
+                ComboBox pbxType = Control<ComboBox>(general, "ComboBoxPbxType");
+                pbxType.SelectedIndex = pbxType.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains(pbx));
+            }
+            Control<TextBox>(general, "TextBoxSystemName").Text = "Pages";
+            Control<TextBox>(general, "TextBoxDapPackage").Text = package;
+            if (Apply(general) && save)
+            {
+                Click("ButtonSaveSystem_Click");
+            }
+            return Take();
+        }
+
+        /// <summary>
+        /// On the loaded system: opens a page by its top button, shows a text box's value, tries a
+        /// wrong entry (if given) and Cancel, applies the good one, Default, Cancel again, and saves.
+        /// </summary>
+        private static List<string> OnPage(Form home, string button, string field, string activated, string box, string bad, string good, Action<Form, bool> prepare = null)
+        {
+            List<string> lines = NewSystem(home);
+            Click(button);
+            Form page = Page(field, activated);
+            TextBox text = Control<TextBox>(page, box);
+            lines.Add(text.Text);
+            Take();
+            if (bad != null)
+            {
+                prepare?.Invoke(page, false);
+                text.Text = bad;
+                lines.Add(Apply(page).ToString());
+                lines.AddRange(Take());
+                Click("ButtonCancel_Click");
+                lines.Add(text.Text);
+            }
+            prepare?.Invoke(page, true);
+            text.Text = good;
+            Apply(page);
+            Click("ButtonDefault_Click");
+            lines.Add(text.Text);
+            Click("ButtonCancel_Click");
+            lines.Add(text.Text);
+            Click("ButtonSaveSystem_Click");
+            return Done(lines);
+        }
+
+        /// <summary>Lets the program run until the given number of messages have been shown, for at most 10 seconds.</summary>
+        private static void Wait(int count)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (messages.Count < count && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>A value of the loaded system (FrmMain.PrjData), by its path of members.</summary>
+        private static object Data(string path)
+        {
+            return path.Split('.').Aggregate(Get(main, "PrjData"), Get);
+        }
+
+        /// <summary>Adds the messages shown since the last call and leaves the program by the Exit button of the page shown.</summary>
+        private static List<string> Done(List<string> lines)
+        {
+            lines.AddRange(Take());
+            Form form = (Form)Get(main, "currentForm") ?? main;
+            Invoke(form, "ButtonExit_Click", form, EventArgs.Empty);
+            return lines;
+        }
+
+        private static List<string> Take()
+        {
+            List<string> taken = messages.Select(m => "MSG:" + m.Replace("\n", "\\n")).ToList();
+            messages.Clear();
+            return taken;
+        }
+
+        private static Form Page(string field, string activated)
+        {
+            Form page = (Form)Get(main, field);
+            if (activated != null)
+            {
+                Invoke(page, activated, page, EventArgs.Empty);
+            }
+            return page;
+        }
+
+        private static bool Apply(Form page)
+        {
+            return (bool)Invoke(page, "ApplyChanges");
+        }
+
+        /// <summary>Runs a button's Click handler of the page shown, as a click on it does.</summary>
+        private static void Click(string handler)
+        {
+            Form form = (Form)Get(main, "currentForm") ?? main;
+            changesAnswer = (handler == "ButtonCancel_Click" || handler == "ButtonDefault_Click") ? DialogResult.Yes : DialogResult.No;
+            Invoke(form, handler, form, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        private static T Control<T>(object form, string name)
+        {
+            return (T)Get(form, name);
+        }
+
+        private static object Get(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, Any);
+                if (field != null)
+                {
+                    return field.GetValue(target);
+                }
+                PropertyInfo property = type.GetProperty(name, Any);
+                if (property != null)
+                {
+                    return property.GetValue(target);
+                }
+            }
+            throw new MissingMemberException(target.GetType().Name, name);
+        }
+
+        private static object Invoke(object target, string name, params object[] args)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo method = type.GetMethod(name, Any, null, args.Select(a => a.GetType()).ToArray(), null)
+                    ?? type.GetMethods(Any).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
+                if (method != null)
+                {
+                    return method.Invoke(target, args);
+                }
+            }
+            throw new MissingMethodException(target.GetType().Name, name);
+        }
+
+        #endregion In dapconf
+
+        private static bool Listening()
+        {
+            try
+            {
+                using (new System.Net.Sockets.TcpClient("127.0.0.1", 25))
+                {
+                    return true;
+                }
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
+        }
+
+        private string Saved(string file)
+        {
+            return Path.Combine(start.Program, "Systems", "Pages", file);
+        }
+
+        private List<string> Call(string method)
+        {
+            string dll = typeof(SettingsPagesTests).Assembly.Location;
+            List<string> lines = start.Run("call", dll, typeof(SettingsPagesTests).FullName, method);
+            Assert.Equal("HOME", lines.First());
+            Assert.Equal("ENDED", lines.Last());
+            // Mono's warning on the shadow copy of this assembly is left out.
+            return lines.Skip(1).Take(lines.Count - 2).Where(l => !l.StartsWith("Can't find custom attr")).ToList();
+        }
+    }
+}
