@@ -524,6 +524,10 @@ namespace DapConfigurator
       {
         foreach (Process p in Process.GetProcesses())
         {
+          // Under Mono the name is read when asked for, and a process that ended since the list
+          // was taken throws; it is not the program looked for.
+          try
+          {
           switch (app)
           {
             case AppIDs.Dhcp:
@@ -534,6 +538,11 @@ namespace DapConfigurator
             case AppIDs.Diag:
               result = p.ProcessName.Equals(Path.GetFileNameWithoutExtension(FrmMain.DefData.Files.DiagExe), StringComparison.InvariantCultureIgnoreCase);
               break;
+          }
+          }
+          catch (InvalidOperationException)
+          {
+            result = false;
           }
 
           // Stop at the first matching process; otherwise a later non-matching process would reset
@@ -4115,6 +4124,8 @@ namespace DapConfigurator
             // Start monitoring the rpnadm.txt file
             this.rpnAdmWatch = new FileSystemWatcher(FrmMain.DataDir);
             this.rpnAdmWatch.Filter = "rpnadm.txt";
+            // The handlers set controls of this form, so the events are raised on its thread.
+            this.rpnAdmWatch.SynchronizingObject = this;
             this.rpnAdmWatch.Changed += this.OnRpnAdmCreatedChangedOrDeleted;
             this.rpnAdmWatch.Created += this.OnRpnAdmCreatedChangedOrDeleted;
             this.rpnAdmWatch.Deleted += this.OnRpnAdmCreatedChangedOrDeleted;

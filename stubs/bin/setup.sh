@@ -1,0 +1,29 @@
+#!/bin/sh
+# Sets up the stand-ins for the Windows side of dapconf's status page (see README):
+#  - the programs dapconf launches: standin.c built once and copied as <program>/tools/dhcpsrv.exe,
+#    DiagMonitor.exe, iexplore.exe, 3CTftpSvc.exe and cds.dll (the paths dapconf.exe.config names), and as
+#    <program>/tools/path/rundll32.exe, explorer.exe, iisreset and netsh (the firewall tool), which dapconf finds on PATH (put that
+#    folder first in PATH), and as aspnet_regiis.exe in Mono's runtime folder when it is writable;
+#  - the services: one file "Status=Stopped" per installed service (DAP-DDS, DAP-PCR, FWU, 3CTftpSvc,
+#    IISADMIN) in $DAPCONF_SERVICES (default /tmp/dapconf-services), where stubs/ServiceProcess keeps
+#    their state; an existing file keeps its state. TFTPD (the Windows TFTP server) is not installed.
+# Usage: stubs/bin/setup.sh <dapconf's folder>. Needs a C compiler (cc).
+set -e
+program=$(cd "$1" && pwd)
+mkdir -p "$program/tools/path"
+cc -std=c99 -o "$program/tools/standin" "$(dirname "$0")/standin.c"
+for name in dhcpsrv.exe DiagMonitor.exe iexplore.exe 3CTftpSvc.exe cds.dll; do
+  cp "$program/tools/standin" "$program/tools/$name"
+done
+for name in rundll32.exe explorer.exe iisreset netsh; do
+  cp "$program/tools/standin" "$program/tools/path/$name"
+done
+runtime=/usr/lib/mono/4.5
+if [ -w "$runtime" ] && [ ! -e "$runtime/aspnet_regiis.exe" ]; then
+  cp "$program/tools/standin" "$runtime/aspnet_regiis.exe"
+fi
+services=${DAPCONF_SERVICES:-/tmp/dapconf-services}
+mkdir -p "$services"
+for name in DAP-DDS DAP-PCR FWU 3CTftpSvc IISADMIN; do
+  [ -e "$services/$name" ] || echo "Status=Stopped" > "$services/$name"
+done
