@@ -103,7 +103,9 @@ namespace DapConfigurator
                     {
                         PrjData.SystemName = ProjectData.CreateSystemName(SystemFolder);
                     }
-                    PrjData.Settings.TftpFolder = General.QualifyPath(Path.Combine(SystemFolder, PrjData.SystemName));
+                    DataDir = General.QualifyPath(Path.Combine(SystemFolder, PrjData.SystemName));
+                    Directory.CreateDirectory(DataDir);
+                    PrjData.Settings.TftpFolder = DataDir;
                     PrjData.Settings.TftpServerType = Network.TftpServerTypes.DataDir;
                     LabelName.Text = PrjData.SystemName;
                     ShowDaps(uri, folder);

@@ -18,6 +18,8 @@ namespace DapConfigurator.Tests
     public class SystemJobsTests : IDisposable
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        private const string DsTxt = "[PARI]\n1234ABCD\n\n[PARAM DEV LIST]\n1 2\n2 0\n\n";
+        private const string DapcfgTxt = "[DAP-IMAGEFILE]\n4910c425.dwl\n\n[DS]\n127.0.0.1 5000-5009\n\n[PARI]\n1234ABCD\n\n";
         private readonly string root = Path.Combine(Path.GetTempPath(), "dapconf-jobs-" + Guid.NewGuid().ToString("N"));
         private readonly string program;
         private readonly string systems;
@@ -94,7 +96,7 @@ namespace DapConfigurator.Tests
             Click("ButtonHome");
         }
 
-        [Fact(Skip = "unfinished: leaving the General page after Modify opens FrmChanges, which no hook answers")]
+        [Fact]
         public void ModifyLoadsTheSavedSystemAndFolderWithoutDsTxtIsRefused()
         {
             Seed("Plant B");
@@ -102,7 +104,8 @@ namespace DapConfigurator.Tests
             File.Delete(Path.Combine(systems, "Broken", "ds.txt"));
             List<string> lines = Run(nameof(Modify));
             Assert.Contains("NAME:Plant B|4910c425.dwl", lines);
-            Assert.Contains(lines, l => l.StartsWith("LOG:") && l.Contains("Mandatory file ds.txt not present in"));
+            Assert.Contains("PAGE:FrmHome", lines);
+            Assert.Contains("Mandatory file ds.txt not present in", File.ReadAllText(Path.Combine(root, "DAPController.log")));
         }
 
         public static IEnumerable<string> Modify(Form home)
@@ -113,18 +116,15 @@ namespace DapConfigurator.Tests
             Click("ButtonHome");
             Select("Broken");
             Click("ButtonModify");
-            foreach (string line in Log())
-            {
-                yield return line;
-            }
+            yield return "PAGE:" + Page().GetType().Name;
         }
 
-        [Fact(Skip = "unfinished: leaving the General page after Modify opens FrmChanges, which no hook answers")]
+        [Fact]
         public void ExportThenImportOfTheZipGivesTheSystemBack()
         {
             Seed("Plant B");
             List<string> lines = Run(nameof(ExportAndImport), "EXPORT=" + Path.Combine(root, "Plant C.zip"));
-            Assert.Contains("MSG:No export folder selected!\n\nExport aborted.", lines);
+            Assert.Contains("MSG:No export folder selected!\\n\\nExport aborted.", lines);
             string zip = File.ReadAllText(Path.Combine(root, "Plant C.zip"));
             Assert.Contains("ds.txt", zip);
             Assert.Contains("dapcfg.txt", zip);
@@ -135,12 +135,14 @@ namespace DapConfigurator.Tests
         public static IEnumerable<string> ExportAndImport(Form home)
         {
             string zip = Environment.GetEnvironmentVariable("EXPORT");
+            DapConfUserSettings.ExportFolder = Path.GetDirectoryName(zip);
             Select("Plant B");
             Click("ButtonModify");
             FileDialog(null);
             Click("ButtonExport");
             FileDialog(zip);
             Click("ButtonExport");
+            FormMsgBox.Answer = box => FormMsgBox.Buttons.OK;
             FileDialog("\"" + zip + "\"");
             Click("ButtonImport");
             yield return "NAME:" + Text("TextBoxSystemName") + "|" + Text("TextBoxDapPackage");
@@ -149,15 +151,18 @@ namespace DapConfigurator.Tests
             Click("ButtonHome");
         }
 
-        [Fact(Skip = "unfinished: see report")]
+        [Fact]
         public void ImportOfSeparateFilesAndOfNoConfigurationFile()
         {
             Seed("Plant B");
             Directory.Move(Path.Combine(systems, "Plant B"), Path.Combine(root, "files"));
             File.WriteAllText(Path.Combine(root, "files", "notes.txt"), "no configuration");
+            Zip(Path.Combine(root, "files", "slip.zip"), "../ds.txt");
             List<string> lines = Run(nameof(ImportFiles), "IMPORT=" + Path.Combine(root, "files"));
-            Assert.Contains("MSG:None of the files matches the import criteria!", lines);
-            Assert.Contains("NAME:|4910c425.dwl", lines);
+            Assert.Contains(lines, l => l.StartsWith("LOG:File ") && l.Contains("notes.txt not required for import"));
+            Assert.Contains("PAGE:FrmHome", lines);
+            Assert.Contains("MSG:None of the files matches the import criteria!\\n\\nImport aborted.", lines);
+            Assert.Contains("NAME:|4910c425.dwl|1234ABCD", lines);
         }
 
         public static IEnumerable<string> ImportFiles(Form home)
@@ -165,9 +170,40 @@ namespace DapConfigurator.Tests
             DapConfUserSettings.ImportFolder = Environment.GetEnvironmentVariable("IMPORT");
             FileDialog("\"notes.txt\"");
             Click("ButtonImport");
+            foreach (string line in Log())
+            {
+                yield return line;
+            }
+            yield return "PAGE:" + Page().GetType().Name;
+            FileDialog("\"slip.zip\"");
+            Click("ButtonImport");
             FileDialog("\"ds.txt\" \"dapcfg.txt\"");
             Click("ButtonImport");
-            yield return "NAME:" + Text("TextBoxSystemName") + "|" + Text("TextBoxDapPackage");
+            yield return "NAME:" + Text("TextBoxSystemName") + "|" + Text("TextBoxDapPackage") + "|" + Get(Get(Get(Page(), "prjData"), "DS"), "Pari");
+            Click("ButtonHome");
+        }
+
+        [Fact]
+        public void ZipImportWithADuplicateFileNameTakesTheCopyChosen()
+        {
+            Zip(Path.Combine(root, "Plant E.zip"), "a/ds.txt", "b/ds.txt", "a/dapcfg.txt");
+            List<string> lines = Run(nameof(ImportDuplicate), "IMPORT=" + root);
+            Assert.Contains("MSG:Please select one of the ds.txt files!", lines);
+            Assert.Contains("NAME:Plant E|4910c425.dwl|B0000000", lines);
+        }
+
+        public static IEnumerable<string> ImportDuplicate(Form home)
+        {
+            DapConfUserSettings.ImportFolder = Environment.GetEnvironmentVariable("IMPORT");
+            FileDialog("\"Plant E.zip\"");
+            // The first choice leaves both copies of ds.txt unticked; the second ticks b's.
+            Answer("FrmFiles", dialog =>
+            {
+                Answer("FrmFiles", again => ChooseFiles(again, "b/ds.txt"));
+                ChooseFiles(dialog);
+            });
+            Click("ButtonImport");
+            yield return "NAME:" + Text("TextBoxSystemName") + "|" + Text("TextBoxDapPackage") + "|" + Get(Get(Get(Page(), "prjData"), "DS"), "Pari");
             Click("ButtonHome");
         }
 
@@ -203,7 +239,7 @@ namespace DapConfigurator.Tests
             yield break;
         }
 
-        [Fact(Skip = "unfinished: the PC-less save writes no dapcfg.txt yet")]
+        [Fact]
         public void DownloadFromTheDapGivesAPcLessSystemThatSaveWrites()
         {
             string served = Path.Combine(root, "dap");
@@ -218,7 +254,7 @@ namespace DapConfigurator.Tests
                     string port = dap.StandardOutput.ReadLine().Split(':').Last();
                     List<string> lines = Run(nameof(Download), "DAP=127.0.0.1:" + port);
                     Assert.Contains(lines, l => l.StartsWith("DAPS:RPN-00  127.0.0.1  present"));
-                    Assert.Contains("00-11-22-33-44-55", File.ReadAllText(Directory.GetFiles(systems, "dapcfg.txt", SearchOption.AllDirectories).Single()));
+                    Assert.Contains("000 00:11:22:33:44:55 127.0.0.1", File.ReadAllText(Directory.GetFiles(systems, "dapcfg.txt", SearchOption.AllDirectories).Single()));
                 }
                 finally
                 {
@@ -246,20 +282,43 @@ namespace DapConfigurator.Tests
             Click("ButtonHome");
         }
 
+        /// <summary>Writes a zip of the seeded files, ds.txt under b/ with another PARI.</summary>
+        private void Zip(string zip, params string[] entries)
+        {
+            using (System.IO.Compression.ZipArchive archive = System.IO.Compression.ZipFile.Open(zip, System.IO.Compression.ZipArchiveMode.Create))
+            {
+                foreach (string entry in entries)
+                {
+                    using (StreamWriter writer = new StreamWriter(archive.CreateEntry(entry).Open()))
+                    {
+                        writer.Write(entry.EndsWith("dapcfg.txt") ? DapcfgTxt : DsTxt.Replace("1234ABCD", entry.StartsWith("b/") ? "B0000000" : "1234ABCD"));
+                    }
+                }
+            }
+        }
+
         private void Seed(string name)
         {
             Directory.CreateDirectory(Path.Combine(systems, name));
-            File.WriteAllText(Path.Combine(systems, name, "ds.txt"), "[PARI]\n1234ABCD\n\n[PARAM DEV LIST]\n1 2\n\n");
-            File.WriteAllText(Path.Combine(systems, name, "dapcfg.txt"), "[DAP-IMAGEFILE]\n4910c425.dwl\n\n[DS]\n127.0.0.1 5000-5009\n\n[PARI]\n1234ABCD\n\n");
+            File.WriteAllText(Path.Combine(systems, name, "ds.txt"), DsTxt);
+            File.WriteAllText(Path.Combine(systems, name, "dapcfg.txt"), DapcfgTxt);
         }
 
         #region Helpers of the job methods (they run in dapconf's process)
 
-        /// <summary>Runs an action once on the next tick, when a modal dialog is open.</summary>
-        private static void Answer(Action action)
+        /// <summary>Runs an action on the dialog of the type named once it is open.</summary>
+        private static void Answer(string dialog, Action<Form> action)
         {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) => { timer.Dispose(); action(); };
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().Name == dialog);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    action(form);
+                }
+            };
             timer.Start();
         }
 
@@ -278,7 +337,7 @@ namespace DapConfigurator.Tests
         /// <summary>The visible page of dapconf.</summary>
         private static Form Page()
         {
-            return Application.OpenForms.Cast<Form>().Last(f => f.Visible && f.GetType().BaseType.Name == "FrmMain");
+            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().BaseType.Name == "FrmMain");
         }
 
         /// <summary>Clicks a button of the visible page as the user does.</summary>
@@ -286,10 +345,11 @@ namespace DapConfigurator.Tests
         {
             Form page = Page();
             page.Controls.Find(button, true).Cast<Button>().Single().PerformClick();
-            if (Page() != page)
+            Form shown = Page();
+            if ((shown != null) && (shown != page))
             {
                 // A window manager activates the page shown; the pages load their data then.
-                typeof(Form).GetMethod("OnActivated", Any).Invoke(Page(), new object[] { EventArgs.Empty });
+                typeof(Form).GetMethod("OnActivated", Any).Invoke(shown, new object[] { EventArgs.Empty });
             }
         }
 
@@ -309,15 +369,25 @@ namespace DapConfigurator.Tests
         /// <summary>Answers the next file dialog with the name(s) given, or cancels it.</summary>
         private static void FileDialog(string names)
         {
-            Answer(() =>
+            Answer("DialogForm", dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().Last();
                 if (names != null)
                 {
                     All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = names;
                 }
-                All(dialog).OfType<Button>().First(b => b.Text == (names == null ? "Cancel" : "Open") || b.Text == "Save").PerformClick();
+                All(dialog).OfType<Button>().First(b => (names == null) ? b.Text == "Cancel" : (b.Text == "Open" || b.Text == "Save")).PerformClick();
             });
+        }
+
+        /// <summary>Ticks the files given in the open FrmFiles and presses OK.</summary>
+        private static void ChooseFiles(Form dialog, params string[] names)
+        {
+            CheckedListBox list = All(dialog).OfType<CheckedListBox>().Single();
+            foreach (string name in names)
+            {
+                list.SetItemChecked(list.Items.IndexOf(name), true);
+            }
+            dialog.AcceptButton.PerformClick();
         }
 
         /// <summary>Gets the text of a box of the visible page.</summary>
@@ -369,7 +439,7 @@ namespace DapConfigurator.Tests
                 start.EnvironmentVariables[variable.Split('=')[0]] = variable.Substring(variable.IndexOf('=') + 1);
             }
             using (Process process = Process.Start(start))
-            using (new System.Threading.Timer(_ => process.Kill(), null, 60000, -1))
+            using (new System.Threading.Timer(_ => process.Kill(), null, 15000, -1))
             {
                 List<string> lines = new List<string>();
                 string line;
@@ -378,6 +448,8 @@ namespace DapConfigurator.Tests
                     lines.Add(line);
                 }
                 process.WaitForExit();
+                Assert.DoesNotContain(lines, l => l.StartsWith("ERROR:"));
+                Assert.Contains("ENDED", lines);
                 return lines;
             }
         }
