@@ -21,6 +21,7 @@ namespace DapConfigurator.Tests
         private static Form main;
         private static List<string> messages;
         private static DialogResult changesAnswer = DialogResult.No;
+        private static string changesShown;
         private readonly StartupTests start = new StartupTests();
 
         public void Dispose()
@@ -240,13 +241,90 @@ namespace DapConfigurator.Tests
             return Done(lines);
         }
 
+        [Fact]
+        public void MoreDhcpReservationReachesDhcpsrvIni()
+        {
+            // The local DHCP server can be chosen only when its program is there (dapconf.exe.config: FileDhcpExe).
+            Directory.CreateDirectory(Path.Combine(start.Program, "tools"));
+            File.WriteAllText(Path.Combine(start.Program, "tools", "dhcpsrv.exe"), string.Empty);
+            string row = "1 00-11-22-AA-BB-CC     10.0.0.50";
+            Assert.Equal(new[] { "0", "MSG:Invalid MAC address (00-11-2Z-33-44-55) entered!", "MSG:Invalid IP address (10.0.0.300) entered!", row, @"MSG:The configuration has been changed.\n\nDo you want to apply the changes?", "True", row }, Call(nameof(InMoreDhcp)));
+            Assert.Contains("[00-11-22-AA-BB-CC]\r\nIPADDR=10.0.0.50", File.ReadAllText(Saved("dhcpsrv.ini")));
+        }
+
+        /// <summary>
+        /// Network page (local DHCP server) -> More: a reservation with a ':' MAC is added, a bad MAC and
+        /// a bad IP for it are refused, Close applies (Yes); the page is applied and saved, and, the page opened
+        /// again from the saved system, More shows the reservation.
+        /// </summary>
+        public static IEnumerable<string> InMoreDhcp(Form home)
+        {
+            List<string> lines = NewSystem(home);
+            Click("ButtonNetworkSettings_Click");
+            Form page = Page("frmNetworkSettings", "FrmNetworkSettings_Activated");
+            Control<CheckBox>(page, "CheckBoxDhcp").Checked = true;
+            MoreDhcp(page, dlg =>
+            {
+                lines.Add(Control<TextBox>(dlg, "TextBoxMacCount").Text);
+                foreach (string[] entry in new[] { new[] { "00:11:2z:33:44:55", "10.0.0.50" }, new[] { "00:11:22:aa:bb:cc", "10.0.0.50" }, new[] { "00-11-22-AA-BB-CC", "10.0.0.300" } })
+                {
+                    Control<TextBox>(dlg, "TextBoxMac").Text = entry[0];
+                    Control<TextBox>(dlg, "TextBoxIp").Text = entry[1];
+                    Invoke(dlg, "ButtonAdd_Click", dlg, EventArgs.Empty);
+                }
+                lines.AddRange(Take());
+                lines.Add(Rows(dlg));
+            });
+            lines.AddRange(Take());
+            Control<TextBox>(page, "TextBoxTftpIp").Text = "127.0.0.1";
+            lines.Add(Apply(page).ToString());
+            Click("ButtonSaveSystem_Click");
+            Click("ButtonNetworkSettings_Click");
+            MoreDhcp(Page("frmNetworkSettings", "FrmNetworkSettings_Activated"), dlg => lines.Add(Rows(dlg)));
+            return Done(lines);
+        }
+
+        [Fact]
+        public void LeavingPageWithChangesAsksNoRestoresYesApplies()
+        {
+            List<string> lines = Call(nameof(InLeaveWithChanges));
+            Assert.Equal(new[] { "Customer         : N=Acme O=", "", "", "Customer         : N=Beta O=", "Beta", "Beta" }, lines.Select(l => l.Split(new[] { "\\n" }, StringSplitOptions.None).Last()));
+        }
+
+        /// <summary>
+        /// On a new system (not saved: after a Save the code applies without asking), an unapplied edit on
+        /// the Customer page, then the IP settings page: answered No (restored), then Yes (applied).
+        /// </summary>
+        public static IEnumerable<string> InLeaveWithChanges(Form home)
+        {
+            List<string> lines = NewSystem(home, save: false);
+            foreach (string name in new[] { "Acme", "Beta" })
+            {
+                Click("ButtonCustomer_Click");
+                TextBox text = Control<TextBox>(Page("frmCustomer", "FrmCustomer_Activated"), "TextBoxCustomerName");
+                text.Text = name;
+                changesShown = null;
+                Click("ButtonIpSettings_Click", name == "Acme" ? DialogResult.No : DialogResult.Yes);
+                Page("frmIpSettings", "FrmIpSettings_Activated");
+                Take();
+                lines.Add(changesShown);
+                lines.Add(text.Text);
+                lines.Add((string)Data("Customer.CustomerName"));
+            }
+            return Done(lines);
+        }
+
         #region In dapconf
 
         /// <summary>New -> General page filled in -> Apply -> Save: the loaded system every test starts from.</summary>
         private static List<string> NewSystem(Form home, string package = "4910c425.dwl", string pbx = null, bool save = true)
         {
             main = home;
-            Application.Idle += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "FrmChanges" && f.Visible).ToList().ForEach(f => f.DialogResult = changesAnswer);
+            Application.Idle += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "FrmChanges" && f.Visible).ToList().ForEach(f =>
+            {
+                changesShown = ((string)Get(f, "Changes")).Replace("\n", "\\n");
+                f.DialogResult = changesAnswer;
+            });
             messages = new List<string>();
             MsgBox.Answer = (text, caption, buttons) => { messages.Add(text); return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes; };
             FormMsgBox.Answer = box => FormMsgBox.Buttons.Right;
@@ -298,6 +376,49 @@ namespace DapConfigurator.Tests
             return Done(lines);
         }
 
+        /// <summary>
+        /// Opens the Network page's More DHCP dialog (modal) and, once it shows, runs the action on it and
+        /// leaves by its Close button; a fault closes the dialog at once and is thrown here.
+        /// </summary>
+        private static void MoreDhcp(Form page, Action<Form> action)
+        {
+            Exception fault = null;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form dlg = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "FrmMoreDhcp" && f.Visible);
+                if (dlg != null)
+                {
+                    Application.Idle -= idle;
+                    try
+                    {
+                        Invoke(dlg, "FrmMoreDhcp_Activated", dlg, EventArgs.Empty);
+                        action(dlg);
+                        Invoke(dlg, "ButtonClose_Click", dlg, EventArgs.Empty);
+                    }
+                    catch (Exception ex)
+                    {
+                        fault = ex;
+                    }
+                    // Not asked again (FrmMoreDhcp.ignoreChanges), so a failed check cannot keep it open.
+                    dlg.GetType().GetField("ignoreChanges", Any).SetValue(dlg, true);
+                    dlg.DialogResult = DialogResult.Cancel;
+                }
+            };
+            Application.Idle += idle;
+            Invoke(page, "ButtonMoreDhcp_Click", page, EventArgs.Empty);
+            if (fault != null)
+            {
+                throw fault;
+            }
+        }
+
+        /// <summary>The More DHCP dialog's reservation count and list rows.</summary>
+        private static string Rows(Form dlg)
+        {
+            return Control<TextBox>(dlg, "TextBoxMacCount").Text + " " + string.Join("|", Control<ListBox>(dlg, "ListBoxMac").Items.Cast<object>().Select(i => i.ToString().TrimEnd()));
+        }
+
         /// <summary>Lets the program run until the given number of messages have been shown, for at most 10 seconds.</summary>
         private static void Wait(int count)
         {
@@ -347,10 +468,10 @@ namespace DapConfigurator.Tests
         }
 
         /// <summary>Runs a button's Click handler of the page shown, as a click on it does.</summary>
-        private static void Click(string handler)
+        private static void Click(string handler, DialogResult answer = DialogResult.None)
         {
             Form form = (Form)Get(main, "currentForm") ?? main;
-            changesAnswer = (handler == "ButtonCancel_Click" || handler == "ButtonDefault_Click") ? DialogResult.Yes : DialogResult.No;
+            changesAnswer = answer != DialogResult.None ? answer : (handler == "ButtonCancel_Click" || handler == "ButtonDefault_Click") ? DialogResult.Yes : DialogResult.No;
             Invoke(form, handler, form, EventArgs.Empty);
             Application.DoEvents();
         }
