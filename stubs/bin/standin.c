@@ -10,6 +10,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <unistd.h>
+#include <fcntl.h>
 
 int main(int argc, char **argv)
 {
@@ -28,6 +29,14 @@ int main(int argc, char **argv)
     }
     if (strncmp(name, "dhcpsrv", 7) == 0 || strncmp(name, "DiagMonitor", 11) == 0)
     {
+        /* Like the real window programs it holds no console: the pipes inherited from its starter are let go. */
+        for (int fd = 0; fd < 1024; fd++)
+        {
+            close(fd);
+        }
+        open("/dev/null", O_RDWR);
+        dup(0);
+        dup(0);
         for (;;)
         {
             pause();
