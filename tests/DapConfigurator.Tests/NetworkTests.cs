@@ -80,7 +80,9 @@ namespace DapConfigurator.Tests
 
                 Assert.True(Network.ExistingIPAddress(null, "127.0.0.1", "127.0.0.1", string.Empty));
                 Assert.Null(shown);
-                Assert.False(Network.ExistingIPAddress(null, "127.0.0.1", "127.0.0.1", "Please change the following network settings"));
+                Assert.True(Network.ExistingIPAddress(null, "127.0.0.1", "127.0.0.1", "Please change the following network settings"));
+                Assert.Null(shown);
+                Assert.False(Network.ExistingIPAddress(null, "127.0.0.1", "198.51.100.77", "Please change the following network settings"));
                 Assert.Contains("Please change", shown);
                 Assert.False(Network.ExistingIPAddress(null, "127.0.0.1", "198.51.100.77", string.Empty));
                 Assert.Contains("198.51.100.77", shown);

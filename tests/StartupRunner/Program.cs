@@ -56,7 +56,7 @@ namespace DapConfigurator.Tests
 
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (form.GetType().Name == "FrmInputBox" && form.Visible)
+                if (form.GetType().Name == "FrmInputBox" && form.Visible && call == null)
                 {
                     form.GetType().GetProperty("Answer").SetValue(form, password);
                     form.DialogResult = DialogResult.OK;

@@ -174,25 +174,21 @@ namespace IPDect.CommonLibrary
         /// <param name="owner">The window that owns the message.</param>
         /// <param name="myIp">The address of this PC.</param>
         /// <param name="dcIp">The address of the DAP controller.</param>
-        /// <param name="mismatchText">The differences found; empty when there are none.</param>
-        /// <returns>True when there is no mismatch and the DAP controller address is on this PC.</returns>
+        /// <param name="mismatchText">The settings to change, shown when the address is not on this PC (FrmStatus always hands a text on).</param>
+        /// <returns>True when the DAP controller address is on this PC.</returns>
         public static bool ExistingIPAddress(IWin32Window owner, string myIp, string dcIp, string mismatchText)
         {
             Diag.TraceProgramFlow();
-            string text = mismatchText ?? string.Empty;
-
-            if ((text.Length == 0) && !IsLocalAddress(dcIp))
+            if (IsLocalAddress(dcIp))
             {
-                text = General.Format("The IP address of the DAP controller ({0}) does not exist on this PC ({1})!", dcIp, myIp);
+                return true;
             }
 
-            if (text.Length > 0)
-            {
-                MsgBox.Show(owner, text, General.AppWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return false;
-            }
-
-            return true;
+            string text = string.IsNullOrEmpty(mismatchText)
+                ? General.Format("The IP address of the DAP controller ({0}) does not exist on this PC ({1})!", dcIp, myIp)
+                : mismatchText;
+            MsgBox.Show(owner, text, General.AppWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
         }
 
         /// <summary>
