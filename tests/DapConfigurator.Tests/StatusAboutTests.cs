@@ -87,6 +87,7 @@ namespace DapConfigurator.Tests
             Assert.Contains("Starting DHCP server OK", activated);
             Assert.Contains("Starting DAP Controller OK", activated);
             Assert.Contains("System is activated now", activated);
+            Assert.DoesNotContain(activated, l => l.StartsWith("MSG:Configuration has been changed!", StringComparison.Ordinal));
             Assert.Contains("dhcpsrv.exe", activated);
             Assert.Contains("iexplore.exe http://localhost/cds/", activated);
             Assert.Equal(new[] { "Deactivate System Status", "Stopping DAP-DDS service OK", "Stopping DAP-PCR service OK", "Stopping DHCP server OK", "System deactivated",
@@ -101,7 +102,7 @@ namespace DapConfigurator.Tests
                 Control<CheckBox>(status, "CheckBoxActivateApp3").Checked = false;
                 yield return File.ReadAllLines(Path.Combine(Data(), "settings.xml")).Single(l => l.Contains("ActivateAll")).Trim();
                 Click(status, "ButtonActivate");
-                foreach (string line in Output().Concat(File.ReadAllLines(Environment.GetEnvironmentVariable("DAPCONF_PROGRAMS_LOG"))))
+                foreach (string line in Output().Concat(File.ReadAllLines(Environment.GetEnvironmentVariable("DAPCONF_PROGRAMS_LOG"))).Concat(Take()))
                 {
                     yield return line;
                 }
@@ -233,7 +234,7 @@ namespace DapConfigurator.Tests
             Assert.StartsWith("Copyright © 2004 - " + DateTime.Now.Year, lines[2]);
             Assert.Equal(new[] { "NOTES:True", "MULTI:False", "MORE:False ~aBB+^_O1k_dwu:uBc", "MSG:The password is disabled.", "TYPE:Multiple systems True",
                 "PSWD:True True", "MSG:Invalid password!", "MSG:The password is changed.", "MSG:Expert mode activated!",
-                "ARCHIVE:True", "ZIP:Events.txt", "ZIP:Regkeys.txt", "ZIP:Versions.txt" }, lines.Skip(3));
+                "ARCHIVE:True", "ZIP:dapcfg.txt", "ZIP:ds.txt", "ZIP:Events.txt", "ZIP:Regkeys.txt", "ZIP:Versions.txt" }, lines.Skip(3));
         }
 
         public static IEnumerable<string> InAbout(Form home)
@@ -322,6 +323,7 @@ namespace DapConfigurator.Tests
             Control<TextBox>(general, "TextBoxDapPackage").Text = "4910c425.dwl";
             Invoke(general, "ApplyChanges");
             object data = Get(home, "PrjData");
+            Set(Get(data, "DS"), "Pari", "0123ABCD");
             Set(Get(data, "Settings"), "LocalDhcpServer", true);
             Set(Get(Get(data, "Dapcfg"), "DC"), "IPAddress", Get(home, "MyIPAddress"));
             if (aligned)
@@ -329,7 +331,8 @@ namespace DapConfigurator.Tests
                 Set(Get(data, "Dhcp"), "SubnetMask", Get(home, "MySubnetMask"));
                 Set(Get(data, "Dhcp"), "DefaultGateway", Get(home, "MyDefaultGateway"));
             }
-            Click(home, "ButtonSaveSystem");
+            Invoke(general, "EnableOrDisableSomeLeftMenuButtons", false, false);
+            Click(general, "ButtonSaveSystem");
             Invoke(home, "ButtonStatus_Click", Control<Button>(home, "ButtonStatus"), EventArgs.Empty);
             status = Page("frmStatus", "FrmStatus_Activated");
             messages.Clear();
