@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using IPDect.CommonLibrary;
 using Xunit;
+using static DapConfigurator.Tests.Members;
 
 namespace DapConfigurator.Tests
 {
@@ -17,7 +18,6 @@ namespace DapConfigurator.Tests
     /// </summary>
     public class SettingsPagesTests : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private static Form main;
         private static List<string> messages;
         private static DialogResult changesAnswer = DialogResult.No;
@@ -474,43 +474,6 @@ namespace DapConfigurator.Tests
             changesAnswer = answer != DialogResult.None ? answer : (handler == "ButtonCancel_Click" || handler == "ButtonDefault_Click") ? DialogResult.Yes : DialogResult.No;
             Invoke(form, handler, form, EventArgs.Empty);
             Application.DoEvents();
-        }
-
-        private static T Control<T>(object form, string name)
-        {
-            return (T)Get(form, name);
-        }
-
-        private static object Get(object target, string name)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, Any);
-                if (field != null)
-                {
-                    return field.GetValue(target);
-                }
-                PropertyInfo property = type.GetProperty(name, Any);
-                if (property != null)
-                {
-                    return property.GetValue(target);
-                }
-            }
-            throw new MissingMemberException(target.GetType().Name, name);
-        }
-
-        private static object Invoke(object target, string name, params object[] args)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                MethodInfo method = type.GetMethod(name, Any, null, args.Select(a => a.GetType()).ToArray(), null)
-                    ?? type.GetMethods(Any).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
-                if (method != null)
-                {
-                    return method.Invoke(target, args);
-                }
-            }
-            throw new MissingMethodException(target.GetType().Name, name);
         }
 
         #endregion In dapconf

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using IPDect.CommonLibrary;
 using Xunit;
+using static DapConfigurator.Tests.Members;
 
 namespace DapConfigurator.Tests
 {
@@ -19,7 +20,6 @@ namespace DapConfigurator.Tests
     /// </summary>
     public class StatusAboutTests : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private static Form main;
         private static Form status;
         private static List<string> messages;
@@ -477,47 +477,6 @@ namespace DapConfigurator.Tests
         {
             Control<Button>(form, button).PerformClick();
             Application.DoEvents();
-        }
-
-        private static T Control<T>(object form, string name)
-        {
-            return (T)Get(form, name);
-        }
-
-        private static object Get(object target, string name)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, Any);
-                if (field != null)
-                {
-                    return field.GetValue(target);
-                }
-                PropertyInfo property = type.GetProperty(name, Any);
-                if (property != null)
-                {
-                    return property.GetValue(target);
-                }
-            }
-            throw new MissingMemberException(target.GetType().Name, name);
-        }
-
-        private static void Set(object target, string name, object value)
-        {
-            target.GetType().GetProperty(name, Any).SetValue(target, value);
-        }
-
-        private static object Invoke(object target, string name, params object[] args)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                MethodInfo method = type.GetMethods(Any).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
-                if (method != null)
-                {
-                    return method.Invoke(target, args);
-                }
-            }
-            throw new MissingMethodException(target.GetType().Name, name);
         }
 
         #endregion In dapconf

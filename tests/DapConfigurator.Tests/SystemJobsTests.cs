@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using IPDect.CommonLibrary;
 using Xunit;
+using static DapConfigurator.Tests.Members;
 
 namespace DapConfigurator.Tests
 {
@@ -17,7 +18,6 @@ namespace DapConfigurator.Tests
     /// </summary>
     public class SystemJobsTests : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private const string DsTxt = "[PARI]\n1234ABCD\n\n[PARAM DEV LIST]\n1 2\n2 0\n\n";
         private const string DapcfgTxt = "[DAP-IMAGEFILE]\n4910c425.dwl\n\n[DS]\n127.0.0.1 5000-5009\n\n[PARI]\n1234ABCD\n\n";
         private readonly string root = Path.Combine(Path.GetTempPath(), "dapconf-jobs-" + Guid.NewGuid().ToString("N"));
@@ -400,23 +400,6 @@ namespace DapConfigurator.Tests
         private static void Text(string box, string text)
         {
             Page().Controls.Find(box, true).Single().Text = text;
-        }
-
-        /// <summary>Gets a member (field or property, static or not) of dapconf's objects.</summary>
-        private static object Get(object target, string name)
-        {
-            Type type = target as Type ?? target.GetType();
-            for (; type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, Any);
-                PropertyInfo property = type.GetProperty(name, Any);
-                if (field != null || property != null)
-                {
-                    object o = target is Type ? null : target;
-                    return (field != null) ? field.GetValue(o) : property.GetValue(o);
-                }
-            }
-            throw new MissingMemberException(name);
         }
 
         #endregion
