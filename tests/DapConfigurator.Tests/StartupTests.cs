@@ -19,6 +19,9 @@ namespace DapConfigurator.Tests
         /// <summary>The prepared copy of the program's folder.</summary>
         internal string Program { get { return program; } }
 
+        /// <summary>The run's own folder: registry, user settings, temp files and the program's copy.</summary>
+        internal string Root { get { return root; } }
+
         public StartupTests()
         {
             string built = AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "DapConfigurator.Tests"), Path.Combine("src", "DapConfigurator"));
@@ -75,7 +78,8 @@ namespace DapConfigurator.Tests
 
         private static void Copy(string from, string to)
         {
-            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            // Systems made by a hand run in the build folder are left behind.
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories).Where(f => !f.Substring(from.Length).Contains("Systems")))
             {
                 string target = Path.Combine(to, file.Substring(from.Length).TrimStart(Path.DirectorySeparatorChar));
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
@@ -84,6 +88,12 @@ namespace DapConfigurator.Tests
         }
 
         internal List<string> Run(params string[] args)
+        {
+            return Run(new string[0], 90000, args);
+        }
+
+        /// <summary>Runs StartupRunner with the arguments, and the extra "NAME=value" environment; killed after killAfter ms.</summary>
+        internal List<string> Run(IEnumerable<string> environment, int killAfter, params string[] args)
         {
             ProcessStartInfo start = new ProcessStartInfo("mono", "StartupRunner.exe " + string.Join(" ", args))
             {
@@ -95,8 +105,12 @@ namespace DapConfigurator.Tests
             start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(root, "registry");
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(root, "config");
             start.EnvironmentVariables["TMPDIR"] = root;
+            foreach (string variable in environment)
+            {
+                start.EnvironmentVariables[variable.Split('=')[0]] = variable.Substring(variable.IndexOf('=') + 1);
+            }
             using (Process process = Process.Start(start))
-            using (new System.Threading.Timer(_ => process.Kill(), null, 90000, -1))
+            using (new System.Threading.Timer(_ => process.Kill(), null, killAfter, -1))
             {
                 List<string> lines = new List<string>();
                 string line;

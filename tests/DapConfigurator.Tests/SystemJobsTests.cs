@@ -20,29 +20,21 @@ namespace DapConfigurator.Tests
     {
         private const string DsTxt = "[PARI]\n1234ABCD\n\n[PARAM DEV LIST]\n1 2\n2 0\n\n";
         private const string DapcfgTxt = "[DAP-IMAGEFILE]\n4910c425.dwl\n\n[DS]\n127.0.0.1 5000-5009\n\n[PARI]\n1234ABCD\n\n";
-        private readonly string root = Path.Combine(Path.GetTempPath(), "dapconf-jobs-" + Guid.NewGuid().ToString("N"));
+        private readonly StartupTests start = new StartupTests();
+        private readonly string root;
         private readonly string program;
         private readonly string systems;
 
         public SystemJobsTests()
         {
-            string built = AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "DapConfigurator.Tests"), Path.Combine("src", "DapConfigurator"));
-            string runner = AppDomain.CurrentDomain.BaseDirectory.Replace("DapConfigurator.Tests", "StartupRunner");
-
-            program = Path.Combine(root, "program");
+            root = start.Root;
+            program = start.Program;
             systems = Path.Combine(program, "Systems");
-            foreach (string file in Directory.GetFiles(built, "*", SearchOption.AllDirectories).Where(f => !f.Contains("Systems")))
-            {
-                string target = Path.Combine(program, file.Substring(built.Length).TrimStart(Path.DirectorySeparatorChar));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
-            }
-            File.Copy(Path.Combine(runner, "StartupRunner.exe"), Path.Combine(program, "StartupRunner.exe"), true);
         }
 
         public void Dispose()
         {
-            Directory.Delete(root, true);
+            start.Dispose();
         }
 
         [Fact]
@@ -406,35 +398,11 @@ namespace DapConfigurator.Tests
 
         private List<string> Run(string job, params string[] environment)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", string.Join(" ", "StartupRunner.exe call", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DapConfigurator.Tests.dll"), typeof(SystemJobsTests).FullName, job))
-            {
-                WorkingDirectory = program,
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(root, "registry");
-            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(root, "config");
-            start.EnvironmentVariables["DAPCONF_SERVICES"] = Path.Combine(root, "services");
-            start.EnvironmentVariables["TMPDIR"] = root;
-            foreach (string variable in environment)
-            {
-                start.EnvironmentVariables[variable.Split('=')[0]] = variable.Substring(variable.IndexOf('=') + 1);
-            }
-            using (Process process = Process.Start(start))
-            using (new System.Threading.Timer(_ => process.Kill(), null, 15000, -1))
-            {
-                List<string> lines = new List<string>();
-                string line;
-                while ((line = process.StandardOutput.ReadLine()) != null)
-                {
-                    lines.Add(line);
-                }
-                process.WaitForExit();
-                Assert.DoesNotContain(lines, l => l.StartsWith("ERROR:"));
-                Assert.Contains("ENDED", lines);
-                return lines;
-            }
+            List<string> lines = start.Run(new[] { "DAPCONF_SERVICES=" + Path.Combine(root, "services") }.Concat(environment), 15000,
+                "call", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DapConfigurator.Tests.dll"), typeof(SystemJobsTests).FullName, job);
+            Assert.DoesNotContain(lines, l => l.StartsWith("ERROR:"));
+            Assert.Contains("ENDED", lines);
+            return lines;
         }
     }
 }
