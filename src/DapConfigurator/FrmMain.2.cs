@@ -280,7 +280,9 @@ namespace DapConfigurator
             if (frmAbout != null)
             {
                 // region forms were already initialized
+                deletingForms = true;
                 DeleteLoadedForms();
+                deletingForms = false;
             }
 
             if (frmAbout == null)

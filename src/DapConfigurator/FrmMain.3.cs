@@ -847,10 +847,15 @@ namespace DapConfigurator
         {
             Diag.TraceProgramFlow();
 
-            // If termination has not been properly signalled terminate main window now
+            // If termination has not been properly signalled terminate main window now; a window
+            // the user closes ends the program as Exit does, a page that DeleteLoadedForms closes does not.
             if(mustTerminate && leftMenuButton != LeftMenuButtons.Exit)
             {
                 this.ExitProgram(false);
+            }
+            else if (!mustTerminate && !deletingForms)
+            {
+                this.ExitProgram(true);
             }
    
         }

@@ -306,6 +306,7 @@ namespace DapConfigurator
             
             if (prjData.SaveConfigurationFilesPCLess(dataDir))
             {
+                systemCount = Directory.GetDirectories(systemFolder).Length;
                 // The clone becomes the new baseline for change detection, and IgnoreChanges
                 // clears the pending edits on every page.
                 initProjectData = (ProjectData)prjData.Clone();
@@ -365,6 +366,7 @@ namespace DapConfigurator
 
             if (prjData.SaveConfigurationFiles(initProjectData, systemFolder, dataDir, labMode))
             {
+                systemCount = Directory.GetDirectories(systemFolder).Length;
                 initProjectData = (ProjectData)prjData.Clone();
                 frmCustomer.IgnoreChanges(true);
                 frmDectSettings.IgnoreChanges(true);

@@ -41,6 +41,7 @@ namespace DapConfigurator
         private static string dataDir = string.Empty;
         private static string dataDirRegKey = string.Empty;
         private static bool debugMode;
+        private static bool deletingForms;
         private static Defaults defData;
         private static bool expertMode;
         private static Dictionary<FormIDs, FormConfigurationChanged> formConfigurationChanged;
@@ -776,6 +777,8 @@ namespace DapConfigurator
                 return;
             }
 
+            // Show gives no Activated to the status page that is shown already (after a save).
+            bool shown = (currentForm == frmStatus);
             Cursor = Cursors.WaitCursor;
             DapConfUserSettings.WindowLeft = Left;
             DapConfUserSettings.WindowTop = Top;
@@ -789,6 +792,10 @@ namespace DapConfigurator
             currentForm = frmStatus;
             frmStatus.Show();
             HideAllOtherWindows();
+            if (shown)
+            {
+                frmStatus.OnActivated(EventArgs.Empty);
+            }
             Cursor = Cursors.Default;
         }
 

@@ -135,6 +135,7 @@ namespace DapConfigurator.Tests
             Assert.False(dccfg.ShowButtonMore);
             Assert.Equal(string.Empty, dccfg.Password);
             Assert.Contains(dccfg.Frequencies, f => f.Area == dccfg.Area);
+            Assert.Contains(dccfg.Frequencies, f => f.Area == Dect.Areas.Multiband); // a first Multiband start asks
             Assert.False(new DCAppConfig().ReadFile(8));
 
             var defaults = new Defaults("test");

@@ -33,7 +33,7 @@ namespace DapConfigurator.Tests
         public void GeneralNameAndPackageReachSavedSystem()
         {
             List<string> lines = Call(nameof(InGeneral));
-            Assert.Equal(new[] { "MSG:Filename does not match with PBX type!", "[]" }, lines);
+            Assert.Equal(new[] { "MSG:Filename does not match with PBX type!", "[]", "MODIFY:True" }, lines);
             Assert.Contains("4910c425.dwl", File.ReadAllText(Saved("dapcfg.txt")));
         }
 
@@ -46,6 +46,8 @@ namespace DapConfigurator.Tests
             Control<TextBox>(general, "TextBoxDapPackage").Text = "4910c425.dwl";
             Apply(general);
             Click("ButtonSaveSystem_Click");
+            // The first system saved is counted: Modify, Export and Delete are enabled.
+            lines.Add("MODIFY:" + Control<Button>(Get(main, "frmStatus"), "ButtonModify").Enabled);
             return Done(lines);
         }
 
@@ -288,16 +290,23 @@ namespace DapConfigurator.Tests
         public void LeavingPageWithChangesAsksNoRestoresYesApplies()
         {
             List<string> lines = Call(nameof(InLeaveWithChanges));
-            Assert.Equal(new[] { "Customer         : N=Acme O=", "", "", "Customer         : N=Beta O=", "Beta", "Beta" }, lines.Select(l => l.Split(new[] { "\\n" }, StringSplitOptions.None).Last()));
+            Assert.Equal(new[] { "NETWORK:", "Customer         : N=Acme O=", "", "", "Customer         : N=Beta O=", "Beta", "Beta" }, lines.Select(l => l.Split(new[] { "\\n" }, StringSplitOptions.None).Last()));
         }
 
         /// <summary>
-        /// On a new system (not saved: after a Save the code applies without asking), an unapplied edit on
-        /// the Customer page, then the IP settings page: answered No (restored), then Yes (applied).
+        /// On a new system (not saved: after a Save the code applies without asking), the unedited Network
+        /// page asks nothing; an unapplied edit on the Customer page, then the IP settings page: answered No
+        /// (restored), then Yes (applied).
         /// </summary>
         public static IEnumerable<string> InLeaveWithChanges(Form home)
         {
             List<string> lines = NewSystem(home, save: false);
+            Click("ButtonNetworkSettings_Click");
+            Page("frmNetworkSettings", "FrmNetworkSettings_Activated");
+            changesShown = null;
+            Click("ButtonIpSettings_Click");
+            Page("frmIpSettings", "FrmIpSettings_Activated");
+            lines.Add("NETWORK:" + changesShown);
             foreach (string name in new[] { "Acme", "Beta" })
             {
                 Click("ButtonCustomer_Click");

@@ -52,6 +52,7 @@ namespace DapConfigurator.Tests
             }
             Assert.Contains("4910c425.dwl", File.ReadAllText(Path.Combine(data, "dapcfg.txt")));
             Assert.Contains("1234ABCD", File.ReadAllText(Path.Combine(data, "ds.txt")));
+            Assert.Contains("IP:" + File.ReadAllLines(Path.Combine(data, "dapcfg.txt")).SkipWhile(l => l != "[DS]").ElementAt(1).Split(' ')[0], lines);
         }
 
         public static IEnumerable<string> NewAndSave(Form home)
@@ -68,6 +69,9 @@ namespace DapConfigurator.Tests
             MsgBox.Answer = (text, caption, buttons) => { log.Add("MSG:" + text); return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.No; };
             Click("ButtonSaveSystem");
             log.AddRange(Log());
+            // The status page's own button switches the page in its save layout to the filled status layout.
+            Click("ButtonStatus");
+            log.Add("IP:" + Text("TextBoxIpAddress"));
             Click("ButtonHome");
             return log;
         }
@@ -222,6 +226,16 @@ namespace DapConfigurator.Tests
         {
             Run(nameof(Exit));
             Assert.Contains("<Setting name=\"WindowLeft\">123</Setting>", File.ReadAllText(Path.Combine(root, "config", "DapConfSettings.xml")));
+            // Closing the window ends the program as Exit does.
+            Assert.Contains("ENDING:True", Run(nameof(CloseWindow)));
+            Assert.Contains("<Setting name=\"WindowLeft\">124</Setting>", File.ReadAllText(Path.Combine(root, "config", "DapConfSettings.xml")));
+        }
+
+        public static IEnumerable<string> CloseWindow(Form home)
+        {
+            home.Left = 124;
+            home.Close();
+            yield return "ENDING:" + Get(home, "terminated");
         }
 
         public static IEnumerable<string> Exit(Form home)

@@ -51,10 +51,10 @@ namespace IPDect.DataLibrary
             return MemberwiseClone();
         }
 
-        /// <summary>0 when equal, otherwise 1.</summary>
+        /// <summary>0 when equal, otherwise 1; the options of undefined boot options, which are not written, do not count.</summary>
         public int CompareTo(BootConfig other)
         {
-            return (other != null && other.Defined == Defined && other.ConfigFile == ConfigFile && other.IPConfig == IPConfig) ? 0 : 1;
+            return (other != null && other.Defined == Defined && (!Defined || (other.ConfigFile == ConfigFile && other.IPConfig == IPConfig))) ? 0 : 1;
         }
 
         internal static string ToText(BootOptions option)
