@@ -7,11 +7,12 @@
 #  - the services: one file "Status=Stopped" per installed service (DAP-DDS, DAP-PCR, FWU, 3CTftpSvc,
 #    IISADMIN) in $DAPCONF_SERVICES (default /tmp/dapconf-services), where stubs/ServiceProcess keeps
 #    their state; an existing file keeps its state. TFTPD (the Windows TFTP server) is not installed;
-#  - the FWU service's settings files FWU.Service.exe.config and FWUSettings.config in <program>.
+#  - the FWU service's settings files FWU.Service.exe.config and FWUSettings.config in <program>, and the
+#    3Com TFTP server's folder <program>/tftp, where Activate puts its 3CTftpSvc.ini (dapconf.exe.config's FileTftpIni).
 # Usage: stubs/bin/setup.sh <dapconf's folder>. Needs a C compiler (cc).
 set -e
 program=$(cd "$1" && pwd)
-mkdir -p "$program/tools/path"
+mkdir -p "$program/tools/path" "$program/tftp"
 cc -std=c99 -o "$program/tools/standin" "$(dirname "$0")/standin.c"
 for name in dhcpsrv.exe DiagMonitor.exe iexplore.exe 3CTftpSvc.exe cds.dll; do
   cp "$program/tools/standin" "$program/tools/$name"
