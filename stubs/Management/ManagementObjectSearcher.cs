@@ -1,8 +1,10 @@
 // Stand-in for WMI (Windows Management Instrumentation), used instead of the framework's System.Management.dll
 // when not building on Windows (Mono's ManagementObjectSearcher throws). It has only the members the program
-// calls (FrmMain.GetSystemAndUserInformation): a searcher that answers "Select * from <class>" for the classes
-// queried, Win32_Processor (Name, CurrentClockSpeed) from /proc/cpuinfo and Win32_ComputerSystem
-// (TotalPhysicalMemory, in bytes) from /proc/meminfo. Any other class is refused.
+// calls (FrmMain.GetSystemAndUserInformation, IEHandler): a searcher that answers "Select ... from <class>" for the
+// classes queried, Win32_Processor (Name, CurrentClockSpeed) from /proc/cpuinfo, Win32_ComputerSystem
+// (TotalPhysicalMemory, in bytes) from /proc/meminfo and Win32_Process (Name, ProcessId, CommandLine) from
+// /proc/<pid>/comm and cmdline. Every property of the class is given; a where clause is not supported. Any
+// other class is refused.
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -135,6 +137,31 @@ namespace System.Management
                         }
                     }
                     items.Add(system);
+                    break;
+                case "win32_process":
+                    foreach (string folder in Directory.GetDirectories("/proc"))
+                    {
+                        uint id;
+                        if (!uint.TryParse(Path.GetFileName(folder), out id))
+                        {
+                            continue;
+                        }
+
+                        try
+                        {
+                            // cmdline holds the arguments, each ended by a NUL; it is empty for kernel threads and ended processes.
+                            string[] arguments = File.ReadAllText(Path.Combine(folder, "cmdline")).Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
+                            ManagementObject process = new ManagementObject();
+                            process["Name"] = File.ReadAllText(Path.Combine(folder, "comm")).TrimEnd('\n');
+                            process["ProcessId"] = id;
+                            process["CommandLine"] = arguments.Length == 0 ? null : string.Join(" ", Array.ConvertAll(arguments, a => a.Contains(" ") ? "\"" + a + "\"" : a));
+                            items.Add(process);
+                        }
+                        catch (IOException)
+                        {
+                            // the process ended while it was read
+                        }
+                    }
                     break;
                 default:
                     throw new NotSupportedException("Invalid class: " + className);

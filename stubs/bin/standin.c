@@ -4,8 +4,8 @@
  * iisreset, aspnet_regiis.exe and the firewall tool netsh. stubs/bin/setup.sh builds it once and copies it under each name; it is
  * native so that dapconf finds a running copy by process name and by its file (Process.MainModule), as it
  * finds the real programs. It appends "<name> <arguments>" to $DAPCONF_PROGRAMS_LOG (default
- * /tmp/dapconf-programs.log); the DHCP server and DiagMonitor then stay up until they are stopped, the
- * others print what they stand in for and exit. */
+ * /tmp/dapconf-programs.log); the DHCP server, DiagMonitor and Internet Explorer (which shows the page of its
+ * command line) then stay up until they are stopped, the others print what they stand in for and exit. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -27,7 +27,7 @@ int main(int argc, char **argv)
         fputc('\n', f);
         fclose(f);
     }
-    if (strncmp(name, "dhcpsrv", 7) == 0 || strncmp(name, "DiagMonitor", 11) == 0)
+    if (strncmp(name, "dhcpsrv", 7) == 0 || strncmp(name, "DiagMonitor", 11) == 0 || strncmp(name, "iexplore", 8) == 0)
     {
         /* Like the real window programs it holds no console: the pipes inherited from its starter are let go. */
         for (int fd = 0; fd < 1024; fd++)

@@ -88,8 +88,8 @@ namespace DapConfigurator.Tests
                 Assert.Contains("198.51.100.77", shown);
 
                 string error;
-                Assert.False(Network.ChangeIPAddress("127.0.0.1", "127.0.0.2", "255.0.0.0", "127.0.0.254", out error));
-                Assert.Contains("127.0.0.2", error);
+                Assert.False(Network.ChangeIPAddress("198.51.100.77", "127.0.0.2", "255.0.0.0", "127.0.0.254", out error));
+                Assert.Equal("No network card of this PC has the IP address 198.51.100.77!", error);
             }
             finally
             {

@@ -90,8 +90,9 @@ namespace DapConfigurator.Tests
             Assert.DoesNotContain(activated, l => l.StartsWith("MSG:Configuration has been changed!", StringComparison.Ordinal));
             Assert.Contains("dhcpsrv.exe", activated);
             Assert.Contains("iexplore.exe http://localhost/cds/", activated);
-            Assert.Equal(new[] { "Deactivate System Status", "Stopping DAP-DDS service OK", "Stopping DAP-PCR service OK", "Stopping DHCP server OK", "System deactivated",
-                "Service running", "Stopping DAP-DDS service OK", "Service not running", "MSG:Please start the DDS service first!" }, lines.Skip(deactivate));
+            Assert.Equal(new[] { "Program running", "MSG:Please stop the DAP Controller first!" }, activated.Skip(activated.Count - 2));
+            Assert.Equal(new[] { "Deactivate System Status", "Stopping DAP-DDS service OK", "Stopping DAP-PCR service OK", "Stopping DHCP server OK", "Closing IE OK", "System deactivated",
+                "Program not running", "Service running", "Stopping DAP-DDS service OK", "Service not running", "MSG:Please start the DDS service first!" }, lines.Skip(deactivate));
         }
 
         public static IEnumerable<string> InActivate(Form home)
@@ -106,12 +107,18 @@ namespace DapConfigurator.Tests
                 {
                     yield return line;
                 }
+                // The DAP Manager's browser shows its page; the IIS tools wait for it to be closed.
+                yield return Text("TextBoxApp5");
+                Control<ToolStripMenuItem>(status, "ToolStripMenuItemResetIIS").PerformClick();
+                yield return Take().Single();
                 Control<ListView>(status, "ListViewActions").Items.Clear();
                 Click(status, "ButtonDeactivate");
                 foreach (string line in Output())
                 {
                     yield return line;
                 }
+                Wait(() => Text("TextBoxApp5") != "Program running");
+                yield return Text("TextBoxApp5");
                 RowButton("startButtons", "Dds").PerformClick();
                 yield return Text("TextBoxApp1");
                 Wait(() => RowButton("stopButtons", "Dds").Enabled);
@@ -133,14 +140,16 @@ namespace DapConfigurator.Tests
             }
         }
 
-        /// <summary>J11-J14, J21: network alignment refused on this PC, Network Connections, Reboot all DAPs over UDP, IIS tools, output list, Explorer and DiagMonitor.</summary>
+        /// <summary>J11-J14, J21: network alignment through netsh, Network Connections, Reboot all DAPs over UDP, IIS tools, output list, Explorer and DiagMonitor.</summary>
         [Fact]
         public void NetworkRebootIisOutputListAndToolStrip()
         {
             List<string> lines = Call(nameof(InTools));
             Assert.Equal("CHANGE:True", lines[0]);
-            Assert.Contains(lines, l => l.StartsWith("Changing default gateway of this PC from", StringComparison.Ordinal) && l.EndsWith("FAILED", StringComparison.Ordinal));
-            Assert.Contains(lines, l => l.StartsWith("MSG:The IP address of this PC cannot be changed", StringComparison.Ordinal));
+            Assert.Contains(lines, l => l.StartsWith("Changing default gateway of this PC from", StringComparison.Ordinal) && l.EndsWith(" OK", StringComparison.Ordinal));
+            Assert.DoesNotContain(lines, l => l.StartsWith("MSG:", StringComparison.Ordinal) && l.Contains("network"));
+            Assert.Contains("PC:" + lines.Single(l => l.StartsWith("SYSTEM:", StringComparison.Ordinal)).Substring(7), lines);
+            Assert.Contains(lines, l => l.StartsWith("LOG:netsh interface ip set address name=", StringComparison.Ordinal) && l.Contains(" static "));
             int reboot = lines.IndexOf("Send reboot to RPN-001 (127.0.0.1)");
             Assert.Equal(new[] { "Skipping RPN-002, no valid IP address (127.0.0.300)", "Send reboot to RPN-01A (127.0.0.1)",
                 "MSG:Are you sure you want to reboot all DAPs?\\n\\nAll active calls will be terminated.", "UDP:44-49-43-46-03", "UDP:44-49-43-46-03", "MORE:0",
@@ -171,6 +180,9 @@ namespace DapConfigurator.Tests
                 {
                     yield return line;
                 }
+                object data = Get(main, "PrjData");
+                yield return "SYSTEM:" + Get(Get(Get(data, "Dapcfg"), "DC"), "IPAddress") + " " + Get(Get(data, "Dhcp"), "SubnetMask") + " " + Get(Get(data, "Dhcp"), "DefaultGateway");
+                yield return "PC:" + Get(main, "MyIPAddress") + " " + Get(main, "MySubnetMask") + " " + Get(main, "MyDefaultGateway");
 
                 // J12: one reboot message per DAP with an address, at the DAP first port of the system.
                 int port = (int)Get(Get(Get(Get(main, "PrjData"), "Dapcfg"), "Dap"), "FirstPort");

@@ -15,9 +15,6 @@ namespace IPDect.CommonLibrary.Firewall
 
 namespace IPDect.CommonLibrary.Firewall
 {
-    using System;
-    using System.Diagnostics;
-
     /// <summary>
     /// The Windows firewall exceptions of the DAP controller's programs, set through the firewall
     /// tool netsh. Errors are traced and swallowed: a firewall that cannot be reached must not
@@ -37,29 +34,8 @@ namespace IPDect.CommonLibrary.Firewall
             string arguments = (action == Action.Open)
                 ? General.Format("advfirewall firewall add rule name=\"{0}\" dir=in action=allow program=\"{1}\" enable=yes", ruleName, program)
                 : General.Format("advfirewall firewall delete rule name=\"{0}\" program=\"{1}\"", ruleName, program);
-            try
-            {
-                using (Process proc = new Process())
-                {
-                    proc.StartInfo.FileName = "netsh";
-                    proc.StartInfo.Arguments = arguments;
-                    proc.StartInfo.UseShellExecute = false;
-                    proc.StartInfo.CreateNoWindow = true;
-                    proc.Start();
-                    if (proc.WaitForExit(30000) && (proc.ExitCode == 0))
-                    {
-                        return true;
-                    }
-                }
-
-                Diag.Trace(Diag.TraceLevels.Error, "Firewall not configured: netsh ", arguments);
-            }
-            catch (Exception ex)
-            {
-                Diag.Trace(Diag.TraceLevels.Exception, ex);
-            }
-
-            return false;
+            string output;
+            return Network.RunNetsh(arguments, out output);
         }
     }
 }

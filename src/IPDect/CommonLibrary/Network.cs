@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -149,22 +150,76 @@ namespace IPDect.CommonLibrary
         }
 
         /// <summary>
-        /// Would give the card that has <paramref name="oldIp"/> a fixed address. This PC is not
-        /// reconfigured by this program, so the change is refused with a reason.
+        /// Gives the card that has <paramref name="oldIp"/> the fixed address, subnet mask and
+        /// default gateway, through the network tool netsh.
         /// </summary>
         /// <param name="oldIp">The present address of the card.</param>
         /// <param name="newIp">The wanted address.</param>
         /// <param name="subnetMask">The wanted subnet mask.</param>
         /// <param name="gateway">The wanted default gateway.</param>
-        /// <param name="errorText">Why the address was not changed.</param>
-        /// <returns>Always false.</returns>
+        /// <param name="errorText">Why the address was not changed; empty when it was.</param>
+        /// <returns>True when the address was changed.</returns>
         public static bool ChangeIPAddress(string oldIp, string newIp, string subnetMask, string gateway, out string errorText)
         {
             Diag.TraceProgramFlow();
-            errorText = General.Format(
-                "The IP address of this PC cannot be changed from {0} into {1} (subnet mask {2}, gateway {3}) by this program on this platform; please change it in the system's network settings.",
-                oldIp, newIp, subnetMask, gateway);
+            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                foreach (UnicastIPAddressInformation unicast in adapter.GetIPProperties().UnicastAddresses)
+                {
+                    if (unicast.Address.ToString() == oldIp)
+                    {
+                        string arguments = General.Format("interface ip set address name=\"{0}\" static {1} {2} {3}", adapter.Name, newIp, subnetMask,
+                            string.IsNullOrEmpty(gateway) ? "none" : gateway + " 1");
+                        if (RunNetsh(arguments, out errorText))
+                        {
+                            errorText = string.Empty;
+                            return true;
+                        }
+
+                        errorText = General.Format("The IP address of this PC cannot be changed from {0} into {1}:\n\n{2}", oldIp, newIp, errorText);
+                        Diag.Trace(Diag.TraceLevels.Normal, errorText);
+                        return false;
+                    }
+                }
+            }
+
+            errorText = General.Format("No network card of this PC has the IP address {0}!", oldIp);
             Diag.Trace(Diag.TraceLevels.Normal, errorText);
+            return false;
+        }
+
+        /// <summary>
+        /// Runs the network tool netsh (Windows' own; a stand-in elsewhere) and waits for it.
+        /// </summary>
+        /// <param name="arguments">The netsh command, e.g. "interface ip set address ...".</param>
+        /// <param name="output">What netsh printed, or why it could not run.</param>
+        /// <returns>True when netsh ended with exit code 0.</returns>
+        internal static bool RunNetsh(string arguments, out string output)
+        {
+            try
+            {
+                using (Process proc = new Process())
+                {
+                    proc.StartInfo.FileName = "netsh";
+                    proc.StartInfo.Arguments = arguments;
+                    proc.StartInfo.UseShellExecute = false;
+                    proc.StartInfo.CreateNoWindow = true;
+                    proc.StartInfo.RedirectStandardOutput = true;
+                    proc.Start();
+                    output = proc.StandardOutput.ReadToEnd().Trim();
+                    if (proc.WaitForExit(30000) && (proc.ExitCode == 0))
+                    {
+                        return true;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Diag.Trace(Diag.TraceLevels.Exception, ex);
+                output = ex.Message;
+            }
+
+            Diag.Trace(Diag.TraceLevels.Error, "netsh ", arguments, ": ", output);
             return false;
         }
 
