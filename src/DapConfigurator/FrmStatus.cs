@@ -2110,6 +2110,7 @@ namespace DapConfigurator
       {
         this.applicationEvents.EnableRaisingEvents = false;
         this.applicationEvents.Dispose();
+        this.applicationEvents = null;
       }
 
       // Dispose the DHCP log monitoring
@@ -2117,6 +2118,7 @@ namespace DapConfigurator
       {
         this.dhcpMonitor.Stop();
         this.dhcpMonitor.Dispose();
+        this.dhcpMonitor = null;
       }
 
       // Dispose the rpnadm.txt file watcher
@@ -2124,6 +2126,7 @@ namespace DapConfigurator
       {
         this.rpnAdmWatch.EnableRaisingEvents = false;
         this.rpnAdmWatch.Dispose();
+        this.rpnAdmWatch = null;
       }
 
       this.KillDhcpFileWatcher();

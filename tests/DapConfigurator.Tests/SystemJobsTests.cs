@@ -226,16 +226,20 @@ namespace DapConfigurator.Tests
         {
             Run(nameof(Exit));
             Assert.Contains("<Setting name=\"WindowLeft\">123</Setting>", File.ReadAllText(Path.Combine(root, "config", "DapConfSettings.xml")));
-            // Closing the window ends the program as Exit does.
-            Assert.Contains("ENDING:True", Run(nameof(CloseWindow)));
-            Assert.Contains("<Setting name=\"WindowLeft\">124</Setting>", File.ReadAllText(Path.Combine(root, "config", "DapConfSettings.xml")));
+            // Closing the window (here the status page, with its watchers) ends the program as Exit does.
+            Seed("Plant B");
+            Assert.Contains("ENDING:True 124", Run(nameof(CloseWindow)));
         }
 
         public static IEnumerable<string> CloseWindow(Form home)
         {
-            home.Left = 124;
-            home.Close();
-            yield return "ENDING:" + Get(home, "terminated");
+            Select("Plant B");
+            Click("ButtonModify");
+            Click("ButtonStatus");
+            Page().Left = 124;
+            Page().Close();
+            // Read before the runner's own Exit click, which stores Home's position.
+            yield return "ENDING:" + Get(home, "terminated") + " " + DapConfUserSettings.WindowLeft;
         }
 
         public static IEnumerable<string> Exit(Form home)
