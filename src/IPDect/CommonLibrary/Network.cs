@@ -162,25 +162,20 @@ namespace IPDect.CommonLibrary
         public static bool ChangeIPAddress(string oldIp, string newIp, string subnetMask, string gateway, out string errorText)
         {
             Diag.TraceProgramFlow();
-            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+            NetworkInterface card = CardHolding(oldIp);
+            if (card != null)
             {
-                foreach (UnicastIPAddressInformation unicast in adapter.GetIPProperties().UnicastAddresses)
+                string arguments = General.Format("interface ip set address name=\"{0}\" static {1} {2} {3}", card.Name, newIp, subnetMask,
+                    string.IsNullOrEmpty(gateway) ? "none" : gateway + " 1");
+                if (RunNetsh(arguments, out errorText))
                 {
-                    if (unicast.Address.ToString() == oldIp)
-                    {
-                        string arguments = General.Format("interface ip set address name=\"{0}\" static {1} {2} {3}", adapter.Name, newIp, subnetMask,
-                            string.IsNullOrEmpty(gateway) ? "none" : gateway + " 1");
-                        if (RunNetsh(arguments, out errorText))
-                        {
-                            errorText = string.Empty;
-                            return true;
-                        }
-
-                        errorText = General.Format("The IP address of this PC cannot be changed from {0} into {1}:\n\n{2}", oldIp, newIp, errorText);
-                        Diag.Trace(Diag.TraceLevels.Normal, errorText);
-                        return false;
-                    }
+                    errorText = string.Empty;
+                    return true;
                 }
+
+                errorText = General.Format("The IP address of this PC cannot be changed from {0} into {1}:\n\n{2}", oldIp, newIp, errorText);
+                Diag.Trace(Diag.TraceLevels.Normal, errorText);
+                return false;
             }
 
             errorText = General.Format("No network card of this PC has the IP address {0}!", oldIp);
@@ -393,10 +388,20 @@ namespace IPDect.CommonLibrary
         /// <returns>True when present.</returns>
         private static bool IsLocalAddress(string ipAddress)
         {
+            return CardHolding(ipAddress) != null;
+        }
+
+        /// <summary>
+        /// Gets the network card of this PC that an address is assigned to.
+        /// </summary>
+        /// <param name="ipAddress">The address.</param>
+        /// <returns>The card, or null when no card has the address.</returns>
+        private static NetworkInterface CardHolding(string ipAddress)
+        {
             IPAddress wanted;
             if (!ValidIPAddress(ipAddress) || !System.Net.IPAddress.TryParse(ipAddress, out wanted))
             {
-                return false;
+                return null;
             }
 
             foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
@@ -405,12 +410,12 @@ namespace IPDect.CommonLibrary
                 {
                     if (unicast.Address.Equals(wanted))
                     {
-                        return true;
+                        return adapter;
                     }
                 }
             }
 
-            return false;
+            return null;
         }
 
         /// <summary>
