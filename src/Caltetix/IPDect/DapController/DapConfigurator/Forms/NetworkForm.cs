@@ -158,6 +158,10 @@ namespace Caltetix.IPDect.DapController.DapConfigurator.Forms
         /// </summary>
         private void ClearEntryStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (DataGridView.CurrentRow == null)
+            {
+                return;
+            }
             var cell = DataGridView.CurrentRow.Cells[MAC];
             cell.Value = string.Empty;
             cell.ErrorText = string.Empty;
@@ -165,7 +169,11 @@ namespace Caltetix.IPDect.DapController.DapConfigurator.Forms
 
         private void PasteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // CurrentRow is null when no row is current, and then the dereference throws.
+            // CurrentRow is null when no row is current, and then nothing is pasted.
+            if (DataGridView.CurrentRow == null)
+            {
+                return;
+            }
             var cell = DataGridView.CurrentRow.Cells[MAC];
             cell.Value = Clipboard.GetText();
             ValidateMacAddress(cell);
