@@ -76,7 +76,7 @@ namespace Caltetix.IPDect.DapController.DapConfigurator.Forms
         {
             int index = e.Y / SipItemsListBox.ItemHeight + SipItemsListBox.TopIndex;
 
-            if (index < projectData.SipSettings.Length)
+            if (projectData.SipSettings != null && index < projectData.SipSettings.Length)
             {
                 // The tooltip is set only when the index changes, so moving within one item does
                 // not reset it.
