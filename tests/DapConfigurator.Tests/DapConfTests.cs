@@ -106,6 +106,11 @@ namespace DapConfigurator.Tests
             string text = File.ReadAllText(dapcfg);
             Assert.Contains("\nuser1=alice", text);
             Assert.Contains("001 00:11:22:33:44:66", text);
+
+            // With a PARI of ten hex digits the passwords saved are read on the next start.
+            File.WriteAllText(dapcfg, original.Replace("1234ABCD", "12345ABCDE"));
+            Run("ReadWindow", "-xml=" + xml, "-nogui");
+            Assert.Contains("00 00:11:22:33:44:55", Run("ReadWindow", "-xml=" + xml));
         }
 
         [Fact]

@@ -91,6 +91,17 @@ namespace IPDect.EncryptionLibrary
         }
 
         /// <summary>
+        /// Decrypts a text encrypted with a key; only its low 32 bits count, so it matches the int overloads.
+        /// </summary>
+        /// <param name="key">The key.</param>
+        /// <param name="text">The encrypted text.</param>
+        /// <returns>The plain text; a text without the leading "~" is given back as it is.</returns>
+        public static string DecryptPassword(long key, string text)
+        {
+            return DecryptPassword(unchecked((int)key), text);
+        }
+
+        /// <summary>
         /// Checks that a password has only printable ASCII characters and no spaces; otherwise
         /// it tells the user.
         /// </summary>

@@ -756,7 +756,7 @@ namespace Caltetix.IPDect.DapController.DapConfiguratorOxo.Code
       string[] values;
       string key, value;
       bool found;
-      int pari, encryptionCode;
+      long pari, encryptionCode;
 
       foreach (string line in section)
       {
@@ -787,7 +787,7 @@ namespace Caltetix.IPDect.DapController.DapConfiguratorOxo.Code
               if (value != string.Empty && !string.IsNullOrEmpty(Pari))
               {
                 // The PARI is hex text; its numeric value is the decryption key.
-                pari = int.Parse(Pari, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                pari = long.Parse(Pari, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                 SipPassword = EncryptionHandler.DecryptPassword(pari, value);
               }
 
@@ -798,7 +798,7 @@ namespace Caltetix.IPDect.DapController.DapConfiguratorOxo.Code
             case WebPasswordString:
               if (value != string.Empty && !string.IsNullOrEmpty(Pari))
               {
-                encryptionCode = int.Parse(Pari, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                encryptionCode = long.Parse(Pari, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                 WebPassword = EncryptionHandler.DecryptPassword(encryptionCode, value);
               }
 
