@@ -169,10 +169,16 @@ namespace DapConfigurator
             AddDirFilesToList(filesToArchive, dataDir);
 
             // Collecting Diag@Net specific data directory
-            AddDirFilesToList(filesToArchive, diagFolder);
+            if (Directory.Exists(diagFolder))
+            {
+               AddDirFilesToList(filesToArchive, diagFolder);
+            }
 
             // Collecting FWU Manager specific data directory
-            AddDirFilesToList(filesToArchive, fwuDiagFolder);
+            if (Directory.Exists(fwuDiagFolder))
+            {
+               AddDirFilesToList(filesToArchive, fwuDiagFolder);
+            }
 
             // All ini files and config files
             AddDirFilesToList(filesToArchive, RegKeys.GetIniFilesDir, IniFiles);
