@@ -867,8 +867,8 @@ namespace DapConfigurator
         }
 
         /// <summary>
-        /// 255 marks polling as disabled. When enabling with an empty box, the default is written
-        /// into the box first so int.Parse has a value.
+        /// 255 marks polling as disabled. When enabling with an empty box, or one still showing
+        /// the disabled value 255, the default is written into the box first.
         /// </summary>
         private void CheckBoxPollTime_CheckedChanged(object sender, EventArgs e)
         {
@@ -878,7 +878,7 @@ namespace DapConfigurator
             ds.InitParamListEntry(Dect.ParamList.PollTime, Dect.GetDefaultValue(Dect.ParamList.PollTime));
             if (enable)
             {
-                if (TextBoxPollTime.Text.Length == 0)
+                if (TextBoxPollTime.Text.Length == 0 || TextBoxPollTime.Text == "255")
                 {
                     TextBoxPollTime.Text = Dect.GetDefaultValue(Dect.ParamList.PollTime).ToString(CultureInfo.InvariantCulture);
                 }
@@ -1260,10 +1260,9 @@ namespace DapConfigurator
             {
                 change = PrjData.DS.ParamListEntry(Dect.ParamList.AbsenceThreshold) != Dect.GetDefaultValue(Dect.ParamList.AbsenceThreshold);
             }
-            // The rounded value comes from PrjData.DS, so it is that stored value rather than the
-            // default assigned above that reaches the combo box. With an unset entry,
-            // CheckAbsenceValue receives int.MinValue.
-            ds.SetParamListEntry(Dect.ParamList.AbsenceThreshold, CheckAbsenceValue(PrjData.DS.ParamListEntry(Dect.ParamList.AbsenceThreshold)));
+            // The rounded value comes from ds, so with an unset entry it is the default assigned
+            // above that reaches the combo box.
+            ds.SetParamListEntry(Dect.ParamList.AbsenceThreshold, CheckAbsenceValue(ds.ParamListEntry(Dect.ParamList.AbsenceThreshold)));
             MyForm.SetComboBoxListIndex(ComboBoxAbsence, GetAbsenceValueIndex(ds.ParamListEntry(Dect.ParamList.AbsenceThreshold)));
             CheckBoxAbsence.Checked = ds.ParamListEntry(Dect.ParamList.AbsenceThreshold) != 255;
             CheckBoxAbsence_CheckedChanged(this, null);
@@ -1444,7 +1443,7 @@ namespace DapConfigurator
                 change = PrjData.DS.ParamListEntry(Dect.ParamList.PacketSize) != Dect.GetDefaultValue(Dect.ParamList.PacketSize);
             }
             // The combo box index is the stored packet size value itself, 0..10.
-            MyForm.SetComboBoxListIndex(ComboBoxPCap, PrjData.DS.ParamListEntry(Dect.ParamList.PacketSize));
+            MyForm.SetComboBoxListIndex(ComboBoxPCap, ds.ParamListEntry(Dect.ParamList.PacketSize));
             ComboBoxPCap_SelectedIndexChanged(this, null);
             return change;
         }
@@ -1777,9 +1776,12 @@ namespace DapConfigurator
                                 break;
                             }
                         }
-                        // Once the prompt is answered Yes or No, PrjData.DS is replaced by a clone
-                        // of InitProjectData.DS.
-                        PrjData.DS = (DS)InitProjectData.DS.Clone();
+                        else
+                        {
+                            // When the prompt is answered No, PrjData.DS is replaced by a clone
+                            // of InitProjectData.DS.
+                            PrjData.DS = (DS)InitProjectData.DS.Clone();
+                        }
                     }
                     break;
             }
@@ -2013,7 +2015,11 @@ namespace DapConfigurator
             }
             else
             {
-                ds.SetParamListEntry(Dect.ParamList.FirstNonSyncingRadio, int.Parse(TextBoxFirstNonSync.Text, NumberStyles.HexNumber, CultureInfo.InvariantCulture));
+                int value;
+                if (int.TryParse(TextBoxFirstNonSync.Text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
+                {
+                    ds.SetParamListEntry(Dect.ParamList.FirstNonSyncingRadio, value);
+                }
             }
         }
 
@@ -2088,7 +2094,11 @@ namespace DapConfigurator
             }
             else
             {
-                ds.SetParamListEntry(Dect.ParamList.MaximumGuardCritcalRSSI, int.Parse(TextBoxRssiSilence.Text, CultureInfo.InvariantCulture));
+                int value;
+                if (int.TryParse(TextBoxRssiSilence.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
+                {
+                    ds.SetParamListEntry(Dect.ParamList.MaximumGuardCritcalRSSI, value);
+                }
             }
         }
 
@@ -2102,7 +2112,11 @@ namespace DapConfigurator
             }
             else
             {
-                ds.SetParamListEntry(Dect.ParamList.RtpStatisticsInterval, int.Parse(TextBoxRtpThreshold.Text, CultureInfo.InvariantCulture));
+                int value;
+                if (int.TryParse(TextBoxRtpThreshold.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
+                {
+                    ds.SetParamListEntry(Dect.ParamList.RtpStatisticsInterval, value);
+                }
             }
         }
 
@@ -2128,8 +2142,12 @@ namespace DapConfigurator
             }
             else
             {
-                ds.SetParamListEntry(Dect.ParamList.SplitRadioLoRpn, int.Parse(TextBoxSplitRpn.Text, NumberStyles.HexNumber, CultureInfo.InvariantCulture) / 256);
-                ds.SetParamListEntry(Dect.ParamList.SplitRadioHiRpn, int.Parse(TextBoxSplitRpn.Text, NumberStyles.HexNumber, CultureInfo.InvariantCulture) % 256);
+                int value;
+                if (int.TryParse(TextBoxSplitRpn.Text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
+                {
+                    ds.SetParamListEntry(Dect.ParamList.SplitRadioLoRpn, value / 256);
+                    ds.SetParamListEntry(Dect.ParamList.SplitRadioHiRpn, value % 256);
+                }
             }
         }
 

@@ -100,6 +100,32 @@ namespace DapConfigurator.Tests
         }
 
         [Fact]
+        public void DectCloseKeepsTheChangesWhenAnsweredYes()
+        {
+            Assert.Equal(new[] { @"MSG:The configuration has been changed.\n\nDo you want to apply the changes?", "1234ABCD" }, Call(nameof(InDectClose)));
+        }
+
+        /// <summary>
+        /// On the DECT page a letter in the RTP threshold box (no key filter) is not taken, and closing the
+        /// page with an unapplied PARI, answered Yes, keeps it.
+        /// </summary>
+        public static IEnumerable<string> InDectClose(Form home)
+        {
+            List<string> lines = NewSystem(home, save: false);
+            Click("ButtonDectSettings_Click");
+            Form page = Page("frmDectSettings", "FrmDectSettings_Activated");
+            TextBox rtp = Control<TextBox>(page, "TextBoxRtpThreshold");
+            string value = rtp.Text;
+            rtp.Text = "x";
+            rtp.Text = value;
+            Control<TextBox>(page, "TextBoxPari").Text = "1234ABCD";
+            Invoke(page, "FrmDectSettings_FormClosing", page, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            lines.AddRange(Take());
+            lines.Add((string)Data("DS.Pari"));
+            return Done(lines);
+        }
+
+        [Fact]
         public void SystemConfigurationTtlReachesDapcfg()
         {
             Assert.Equal(new[] { "1", "False", "MSG:TTL must be a value from 1 to 32!", "1", "1", "5" }, Call(nameof(InSystemConfiguration)));
