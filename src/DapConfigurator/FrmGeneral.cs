@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Text;
@@ -145,10 +146,10 @@ namespace DapConfigurator
                   CheckedListBoxUnknownData.Items[i].ToString()))
                 {
                   // If the main list does not hold the item, it is an XDS item shown as
-                  // "[XDS],<item>". Index 1 after splitting on commas is the text after that
-                  // prefix, up to any further comma in the item.
+                  // "[XDS],<item>". Index 1 after splitting at the first comma is the whole text
+                  // after that prefix.
                   if (!PrjData.Dapcfg.Xds.RemoveUnknownData(
-                    CheckedListBoxUnknownData.Items[i].ToString().Split(',')[1]))
+                    CheckedListBoxUnknownData.Items[i].ToString().Split(new char[] { ',' }, 2)[1]))
                   {
                     Diag.Except(General.Format("Error removing {0} from unrecognized data",
                       CheckedListBoxUnknownData.Items[i]));
@@ -1104,7 +1105,9 @@ namespace DapConfigurator
               {
                 // The item and its Tag entry are removed together so the indexes stay aligned.
                 ComboBoxPbxType.Items.RemoveAt(removeIndex);
-                ComboBoxPbxType.Tag = ComboBoxPbxType.Tag.ToString().Replace(to03x, string.Empty).Replace(",,", ",");
+                List<string> tagList = new List<string>(splitList);
+                tagList.RemoveAt(removeIndex);
+                ComboBoxPbxType.Tag = string.Join(",", tagList.ToArray());
               }
             }
           }
