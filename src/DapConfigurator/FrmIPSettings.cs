@@ -329,6 +329,7 @@ namespace DapConfigurator
                     // Check dnr prefix
                     if (gk.GetDnrPrefix(idx) != PrjData.Dapcfg.GK.GetDnrPrefix(idx))
                     {
+                        retVal = true;
                         changes.AppendFormat("\nGK-{0:D2} dnr   : N={1}", idx, gk.GetDnrPrefix(idx));
                         changes.AppendFormat(" O={0}", PrjData.Dapcfg.GK.GetDnrPrefix(idx));
                     }
@@ -352,6 +353,7 @@ namespace DapConfigurator
                     // Check pbx
                     if (gk.GetPbxType(idx) != PrjData.Dapcfg.GK.GetPbxType(idx))
                     {
+                        retVal = true;
                         changes.AppendFormat("\nGK-{0:D2} pbx   : N={1}", idx, Dccfg.PbxNames(gk.GetPbxType(idx)));
                         changes.AppendFormat(" O={0}", Dccfg.PbxNames(PrjData.Dapcfg.GK.GetPbxType(idx)));
                     }
