@@ -670,8 +670,7 @@ public class FrmMoreDhcp : IPDect.CommonLibrary.MyForm
       Diag.TraceProgramFlow ();
 
       this.ignoreChanges = false;
-      // With zero entries in dhcp, nothing is loaded, and the list and arrays keep what they
-      // already hold.
+      // With zero entries in dhcp, the list and arrays are emptied and the count shows zero.
       if (this.dhcp.NbrOfDhcpEntries > 0)
       {
         int rpn= int.MinValue;
@@ -700,6 +699,16 @@ public class FrmMoreDhcp : IPDect.CommonLibrary.MyForm
         }
         // The count shown comes from dhcp, not from the number of rows added.
         this.TextBoxMacCount.Text = this.dhcp.NbrOfDhcpEntries.ToString(CultureInfo.InvariantCulture);
+      }
+      else
+      {
+        this.ListBoxMac.Items.Clear();
+        for (int ix=0; ix<255; ++ix)
+        {
+          this.ipAddress[ix]  = string.Empty;
+          this.macAddress[ix] = string.Empty;
+        }
+        this.TextBoxMacCount.Text = "0";
       }
     }
     //---------------------------------------------------------------
