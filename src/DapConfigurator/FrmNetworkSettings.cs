@@ -473,6 +473,13 @@ namespace DapConfigurator
         /// <param name="e">Standard argument, not used</param>
         private void AddressChangedCallback (Object sender, EventArgs e)
         {
+            // The event is raised on a thread-pool thread, so the work is moved to the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke (new EventHandler (AddressChangedCallback), sender, e);
+                return;
+            }
+
             Diag.TraceProgramFlow();
             Diag.Trace (Diag.TraceLevels.Debug, "Network card IP address changed");
             // This reuses the refresh to re-read the adapters, then traces the stored address
@@ -2201,10 +2208,11 @@ namespace DapConfigurator
                         {
                             FrmNetworkSettings.IgnoreActivateEvent = true;
                             // Substring(4) drops the first four characters of the enum name to
-                            // build the message. Any type that reaches this branch needs a name
-                            // longer than four characters.
+                            // build the message. A name of four characters or fewer is shown
+                            // whole.
+                            string serverName = tftpServer.ToString();
                             MsgBox.Show (this,
-                                         General.Format ("{0} TFTP server not present on this PC!", tftpServer.ToString().Substring(4)),
+                                         General.Format ("{0} TFTP server not present on this PC!", (serverName.Length > 4) ? serverName.Substring(4) : serverName),
                                          General.AppWarning,
                                          MessageBoxButtons.OK,
                                          MessageBoxIcon.Warning);
@@ -2361,11 +2369,12 @@ namespace DapConfigurator
         {
             Diag.TraceProgramFlow();
 
-            // The box accepts digits only through TextBoxKeyPress, so non-empty text parses as a
-            // number.
+            // The box accepts digits only through TextBoxKeyPress, but pasted or overlong text may
+            // not parse as a number. Such text is stored as 65535, the same as empty text.
             if (this.TextBoxVlanId.Text.Length > 0)
             {
-                this.qos.VlanId = int.Parse (this.TextBoxVlanId.Text, CultureInfo.InvariantCulture);
+                int vlanId;
+                this.qos.VlanId = int.TryParse (this.TextBoxVlanId.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out vlanId) ? vlanId : 65535;
             }
             else
             {
