@@ -903,6 +903,10 @@ namespace DapConfigurator
                 // box.
                 this.xds.MaxToneDuration = int.MinValue;
             }
+            else
+            {
+                this.TextBoxMtd_TextChanged(this, null);
+            }
         }
 
         private void CheckBoxMtd_Enter(object sender, EventArgs e)
@@ -1136,8 +1140,9 @@ namespace DapConfigurator
                 // configuration nor in expert mode, and the PBX type has no ring pattern setting.
                 this.PictureBoxRing.Visible = (!FrmMain.Dccfg.EnableRingPattern && !FrmMain.ExpertMode) && !ring;
                 // Unknown data from the project is copied into the working copy so that it
-                // compares equal and is not lost. It is added on every load and never cleared
-                // first.
+                // compares equal and is not lost. It is cleared first and added again on every
+                // load.
+                this.xds.UnknownData.Clear();
                 for (int j = 0; j < FrmMain.PrjData.Dapcfg.Xds.UnknownData.Count; j++)
                 {
                     this.xds.UnknownData.Add(FrmMain.PrjData.Dapcfg.Xds.UnknownData[j]);
@@ -1598,8 +1603,10 @@ namespace DapConfigurator
             else
             {
                 // TextBoxMtd accepts only numeric key presses and at most 4 characters, so this
-                // parse expects a plain number of up to 9999.
-                this.xds.MaxToneDuration = int.Parse(this.TextBoxMtd.Text, CultureInfo.InvariantCulture);
+                // parse expects a plain number of up to 9999. Text that is not a number is stored
+                // as the "no value" marker.
+                int value;
+                this.xds.MaxToneDuration = int.TryParse(this.TextBoxMtd.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : int.MinValue;
             }
         }
 
