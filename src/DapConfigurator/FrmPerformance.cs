@@ -162,9 +162,18 @@ namespace DapConfigurator
 					}
 					// Creating an event source needs administrative rights and fails otherwise;
 					// the source and log share the same name.
-					if (!EventLog.SourceExists(this.web.AlarmEventLogName))
+					try
 					{
-						EventLog.CreateEventSource(this.web.AlarmEventLogName, this.web.AlarmEventLogName);
+						if (!EventLog.SourceExists(this.web.AlarmEventLogName))
+						{
+							EventLog.CreateEventSource(this.web.AlarmEventLogName, this.web.AlarmEventLogName);
+						}
+					}
+					catch (System.Security.SecurityException err)
+					{
+						Diag.Trace(Diag.TraceLevels.ERROR, err);
+						FrmMain.IgnoreActivateEvent = true;
+						MsgBox.Show(this, err.Message, General.AppWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 				}
 				// The event log name is copied even when no event log option is chosen, so the
@@ -459,7 +468,7 @@ namespace DapConfigurator
 									// unauthenticated relay from this host.
 									mail.UseDefaultCredentials = false;
 									mail.SendCompleted += this.SmtpSendCompleted;
-									mail.SendAsync(this.mm, null);
+									mail.SendAsync(this.mm, this.mm);
 								}
 								catch (Exception ex)
 								{
@@ -1268,10 +1277,10 @@ namespace DapConfigurator
 			this.ButtonMore.Visible = true;
 
 			this.DateTimePickerEndDate.Value = DateTime.Today.AddDays(14);
-			// In this format string MM is month, not minutes.
-			this.DateTimePickerStart.CustomFormat = "HH:MM";
+			// In this format string mm is minutes; MM would be month.
+			this.DateTimePickerStart.CustomFormat = "HH:mm";
 			this.DateTimePickerStart.Value = DateTime.Today;
-			this.DateTimePickerStop.CustomFormat = "HH:MM";
+			this.DateTimePickerStop.CustomFormat = "HH:mm";
 			this.DateTimePickerStop.Value = DateTime.Today;
 
 			this.TextBoxSmtp_TextChanged(this, null);
@@ -1356,8 +1365,15 @@ namespace DapConfigurator
 			{
 				MsgBox.Show(this, "Test email sent.", General.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
-			this.mm.Dispose();
-			this.mm = null;
+			MailMessage sent = e.UserState as MailMessage;
+			if (sent != null)
+			{
+				sent.Dispose();
+			}
+			if (this.mm == sent)
+			{
+				this.mm = null;
+			}
 		}
 
 		private void TextBoxAlarmReactionTime_TextChanged(object sender, EventArgs e)
