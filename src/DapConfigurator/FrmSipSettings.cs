@@ -1432,7 +1432,7 @@ namespace DapConfigurator
       Diag.TraceProgramFlow();
 
       // One empty realm is allowed for every user...
-      for (int idx = SipUser1; idx < NbrOfSipUsers - 1; idx++)
+      for (int idx = SipUser1; idx < NbrOfSipUsers; idx++)
       {
         // A row with a user but no realm is the empty realm. A second such row fails, shows a
         // warning and moves focus to that realm.

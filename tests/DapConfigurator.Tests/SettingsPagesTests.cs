@@ -156,7 +156,7 @@ namespace DapConfigurator.Tests
         [Fact]
         public void SipRealmUserReachesDapcfg()
         {
-            Assert.Equal(new[] { "", "False", "MSG:Please select the local time zone!", "", "", "bob" }, Call(nameof(InSip)));
+            Assert.Equal(new[] { "", "False", "MSG:Please select the local time zone!", "", "", "bob", "MSG:Only one empty realm is allowed!" }, Call(nameof(InSip)));
             Assert.Contains("bob", File.ReadAllText(Saved("dapcfg.txt")));
         }
 
@@ -166,6 +166,17 @@ namespace DapConfigurator.Tests
             {
                 Control<ComboBox>(page, "ComboBoxTzHrs").SelectedIndex = good ? 1 : -1;
                 Control<ComboBox>(page, "ComboBoxTzMin").SelectedIndex = good ? 0 : -1;
+                if (good)
+                {
+                    // The fifth user with an empty realm is a second empty realm beside the first user's.
+                    Control<TextBox>(page, "TextBoxUser1").Text = "bob";
+                    Control<TextBox>(page, "TextBoxPswd1").Text = "pw";
+                    Control<TextBox>(page, "TextBoxUser5").Text = "eve";
+                    Control<TextBox>(page, "TextBoxPswd5").Text = "pw";
+                    Apply(page);
+                    Control<TextBox>(page, "TextBoxUser5").Text = string.Empty;
+                    Control<TextBox>(page, "TextBoxPswd5").Text = string.Empty;
+                }
                 Control<TextBox>(page, "TextBoxRealm1").Text = "r1";
                 Control<TextBox>(page, "TextBoxPswd1").Text = "pw";
             });
