@@ -934,18 +934,18 @@ namespace DapConfigurator
           }
         }
 
-        programFailed = !this.StartServiceNow("DAP-PCR", FrmStatus.StartServiceTimeOut);
+        programFailed |= !this.StartServiceNow("DAP-PCR", FrmStatus.StartServiceTimeOut);
       }
 
       // Start the FWU Service
       if (activateOk && apps[AppIDs.Fwu])
       {
-        programFailed = !this.StartServiceNow("FWU", FrmStatus.StartServiceLongTimeOut);
+        programFailed |= !this.StartServiceNow("FWU", FrmStatus.StartServiceLongTimeOut);
       }
 
       if (activateOk && apps[AppIDs.Tftp])
       {
-        programFailed = !this.StartServiceNow("3CTftpSvc", FrmStatus.StartServiceTimeOut);
+        programFailed |= !this.StartServiceNow("3CTftpSvc", FrmStatus.StartServiceTimeOut);
       }
 
       // IIS is only handled outside PC-less mode. Without an address change it is started, or left
