@@ -291,6 +291,14 @@ namespace DapConfigurator
             TextBoxTtl.Text = FrmMain.DefData.Dap.Ttl.ToString(CultureInfo.InvariantCulture);
             TextBoxTtl_TextChanged(this, null);
             ListBoxBo.Items.Clear();
+            this.bo.Initialize();
+            this.subnetToolTip.Clear();
+
+            for (int idx = 0; idx <= this.rpnInUse.GetUpperBound(0); idx++)
+            {
+                this.rpnInUse[idx] = int.MinValue;
+            }
+
             MyForm.SetComboBoxListIndex(ComboBoxTzHr, 0);
             MyForm.SetComboBoxListIndex(ComboBoxTzMin, 0);
             MyForm.SetComboBoxListIndex(ComboBoxSystemConfig, 0);
@@ -421,12 +429,12 @@ namespace DapConfigurator
 
             if (first < j)
             {
-                FrmSystemConfiguration.QuickSort(boAdm, first, j);
+                ret &= FrmSystemConfiguration.QuickSort(boAdm, first, j);
             }
 
             if (i < last)
             {
-                FrmSystemConfiguration.QuickSort(boAdm, i, last);
+                ret &= FrmSystemConfiguration.QuickSort(boAdm, i, last);
             }
 
             return ret;
@@ -813,7 +821,7 @@ namespace DapConfigurator
                         ButtonAdd_Click(this, null);
                         // Success is judged by the input fields being cleared, which
                         // ButtonAdd_Click does only after storing the subnet.
-                        ret = TextBoxSubnet.Text.Length == 0;
+                        ret = ret && (TextBoxSubnet.Text.Length == 0);
                         break;
                     case DialogResult.No:
                         break;
@@ -910,6 +918,16 @@ namespace DapConfigurator
             {
                 firstRpnLessLastRpn = false;
                 this.DisplaySubnetData();
+
+                // The map owners follow the new row order after sorting.
+                for (int idx1 = 0; idx1 < this.bo.NbrOfSubnets; idx1++)
+                {
+                    for (int idx2 = this.bo.FirstRpn[idx1]; idx2 <= this.bo.LastRpn[idx1];
+                            idx2++)
+                    {
+                        this.rpnInUse[idx2] = idx1;
+                    }
+                }
             }
 
             if (rangeError.Length > 0)
