@@ -1057,7 +1057,7 @@ namespace DapConfigurator
                 // Initialize DS and DHCPSRV, need updated system info
                 ds.Initialize(dcAppCfg.MultiBand);
                 ds.SetParamListEntry(Dect.ParamList.COUNTRYCODE, (int)dcAppCfg.OemCode);
-                ds.SetParamListEntry(Dect.ParamList.SYSTEMINFO, pType);
+                ds.SetParamListEntry(Dect.ParamList.SYSTEMINFO, pType + 128);
                 ds.SetParamListEntry(Dect.ParamList.ENCQUALITY, 0);
                 // IsPCLessMode reads settings.SipServer, which is only set above for SIP PBX
                 // types; for other types the previous server setting decides.
@@ -1585,9 +1585,8 @@ namespace DapConfigurator
                 {
                     MessageHandler.OnExecutionFailed(this, entryNo);
                     MessageHandler.OnSendMessage(this, FrmMain.GetString("saveAborted"), false);
-                    // A failed dapcfg save does not stop the method; the remaining files are still
-                    // written and retVal is set true at the end.
-                    retVal = false;
+                    // A failed dapcfg save stops the method; the remaining files are not written.
+                    return false;
                 }
 
                 //
@@ -2386,10 +2385,9 @@ namespace DapConfigurator
                             File.Copy(import.CdsDataFullPath, backupFile, true);
                             if (import.CdsDataFullPath.EndsWith(".backup", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                // A .backup source is moved onto the target just copied; File.Move
-                                // throws if the target exists, and the IOException catch then
-                                // stops the remaining imports.
-                                File.Move(import.CdsDataFullPath, backupFile);
+                                // A .backup source is removed once it has been copied onto the
+                                // target.
+                                File.Delete(import.CdsDataFullPath);
                             }
 
                             if (File.Exists(backupFile))

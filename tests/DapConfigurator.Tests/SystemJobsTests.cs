@@ -154,11 +154,17 @@ namespace DapConfigurator.Tests
             Directory.Move(Path.Combine(systems, "Plant B"), Path.Combine(root, "files"));
             File.WriteAllText(Path.Combine(root, "files", "notes.txt"), "no configuration");
             Zip(Path.Combine(root, "files", "slip.zip"), "../ds.txt");
+            File.WriteAllText(Path.Combine(root, "files", "rpnadm.txt"), "000 00-11-22-33-44-55\n");
+            File.WriteAllText(Path.Combine(root, "files", "cds.backup"), "<cds/>");
+            Seed("Plant F");
             List<string> lines = Run(nameof(ImportFiles), "IMPORT=" + Path.Combine(root, "files"));
             Assert.Contains(lines, l => l.StartsWith("LOG:File ") && l.Contains("notes.txt not required for import"));
             Assert.Contains("PAGE:FrmHome", lines);
             Assert.Contains("MSG:None of the files matches the import criteria!\\n\\nImport aborted.", lines);
             Assert.Contains("NAME:|4910c425.dwl|1234ABCD", lines);
+            // A .backup file stands in for cdsdata.xml; the files imported after it are saved too.
+            Assert.Equal("<cds/>", File.ReadAllText(Path.Combine(systems, "Plant F", "cdsdata.xml")));
+            Assert.True(File.Exists(Path.Combine(systems, "Plant F", "rpnadm.txt")));
         }
 
         public static IEnumerable<string> ImportFiles(Form home)
@@ -176,6 +182,14 @@ namespace DapConfigurator.Tests
             FileDialog("\"ds.txt\" \"dapcfg.txt\"");
             Click("ButtonImport");
             yield return "NAME:" + Text("TextBoxSystemName") + "|" + Text("TextBoxDapPackage") + "|" + Get(Get(Get(Page(), "prjData"), "DS"), "Pari");
+            Click("ButtonHome");
+            // Files imported into a loaded system are copied into its folder by the save.
+            Select("Plant F");
+            Click("ButtonModify");
+            FormMsgBox.Answer = box => FormMsgBox.Buttons.OK;
+            FileDialog("\"cds.backup\" \"rpnadm.txt\"");
+            Click("ButtonImport");
+            Click("ButtonSaveSystem");
             Click("ButtonHome");
         }
 
