@@ -12,11 +12,11 @@ using Xunit;
 namespace DapConfigurator.Tests
 {
     /// <summary>Services, DHCP log following, user settings and file keeping of the support library.</summary>
-    public class CommonLibraryBTests : IDisposable
+    public class CommonLibraryServicesAndFilesTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "clb-" + Guid.NewGuid().ToString("N"));
 
-        public CommonLibraryBTests()
+        public CommonLibraryServicesAndFilesTests()
         {
             Directory.CreateDirectory(this.folder);
         }

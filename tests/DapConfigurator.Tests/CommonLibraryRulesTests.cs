@@ -7,7 +7,7 @@ using Xunit;
 namespace DapConfigurator.Tests
 {
     /// <summary>Rules of the support library's general part that the jobs rest on.</summary>
-    public class CommonLibraryATests
+    public class CommonLibraryRulesTests
     {
         [Fact]
         public void GeneralConversionsAndChecks()
@@ -75,7 +75,7 @@ namespace DapConfigurator.Tests
             string log = File.ReadAllText(Path.Combine(Path.GetTempPath(), "DAPController.log"));
             Assert.Contains("Area mismatch! 42", log);
             // TraceProgramFlow names its caller itself.
-            Assert.Contains("CommonLibraryATests.DiagExceptAndThrowLogsAndThrowsForTheUser", log);
+            Assert.Contains("CommonLibraryRulesTests.DiagExceptAndThrowLogsAndThrowsForTheUser", log);
 
             // Only the first Start of a run starts the trace (and the start-up chain).
             Assert.True(Diag.Start());
