@@ -12,7 +12,7 @@ using static DapConfigurator.Tests.Members;
 namespace DapConfigurator.Tests
 {
     /// <summary>
-    /// S1-S10, J20: each settings page of dapconf on a loaded system. Each test starts dapconf through
+    /// Each settings page of dapconf on a loaded system. Each test starts dapconf through
     /// StartupRunner ("call"); at Home the runner hands the main window to one of the In* methods below,
     /// which drive the pages as FrmMain does and return lines the test checks with the saved files.
     /// </summary>

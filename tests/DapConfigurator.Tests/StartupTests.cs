@@ -8,7 +8,7 @@ using Xunit;
 namespace DapConfigurator.Tests
 {
     /// <summary>
-    /// J0: dapconf started through its own Main (by tests/StartupRunner, in a process of its own) from
+    /// Dapconf started through its own Main (by tests/StartupRunner, in a process of its own) from
     /// a prepared copy of the program's folder, with a registry and user settings of its own.
     /// </summary>
     public class StartupTests : IDisposable

@@ -13,7 +13,7 @@ using static DapConfigurator.Tests.Members;
 namespace DapConfigurator.Tests
 {
     /// <summary>
-    /// J6-J14, J21-J25: the status page and the About box of dapconf on a saved system, with the
+    /// The status page and the About box of dapconf on a saved system, with the
     /// stand-ins of stubs/bin/setup.sh (services, programs) set up for the program's copy. Each test
     /// starts dapconf through StartupRunner ("call"); at Home the runner hands the main window to one
     /// of the In* methods below, which drive FrmStatus and FrmAbout as FrmMain does and return lines.
@@ -74,7 +74,7 @@ namespace DapConfigurator.Tests
             }
         }
 
-        /// <summary>J7-J10: Activate-all choices kept, Activate and Deactivate, one application from its row; starting the DAP Manager without an installed DDS is refused.</summary>
+        /// <summary>Activate-all choices kept, Activate and Deactivate, one application from its row; starting the DAP Manager without an installed DDS is refused.</summary>
         [Fact]
         public void ActivateDeactivateOneApplicationAndChoicesKept()
         {
@@ -140,7 +140,7 @@ namespace DapConfigurator.Tests
             }
         }
 
-        /// <summary>J11-J14, J21: network alignment through netsh, Network Connections, Reboot all DAPs over UDP, IIS tools, output list, Explorer and DiagMonitor.</summary>
+        /// <summary>Network alignment through netsh, Network Connections, Reboot all DAPs over UDP, IIS tools, output list, Explorer and DiagMonitor.</summary>
         [Fact]
         public void NetworkRebootIisOutputListAndToolStrip()
         {
@@ -172,7 +172,7 @@ namespace DapConfigurator.Tests
                 string log = Environment.GetEnvironmentVariable("DAPCONF_PROGRAMS_LOG");
                 Func<string, bool> logged = name => Wait(() => File.Exists(log) && File.ReadAllLines(log).Any(l => l.StartsWith(name, StringComparison.Ordinal)));
 
-                // J11: the PC's network settings differ from the system's; this PC refuses the change.
+                // The PC's network settings differ from the system's; this PC refuses the change.
                 yield return "CHANGE:" + Wait(() => Control<Button>(status, "ButtonChangeNetwork").Enabled);
                 Click(status, "ButtonChangeNetwork");
                 Click(status, "ButtonManual");
@@ -184,7 +184,7 @@ namespace DapConfigurator.Tests
                 yield return "SYSTEM:" + Get(Get(Get(data, "Dapcfg"), "DC"), "IPAddress") + " " + Get(Get(data, "Dhcp"), "SubnetMask") + " " + Get(Get(data, "Dhcp"), "DefaultGateway");
                 yield return "PC:" + Get(main, "MyIPAddress") + " " + Get(main, "MySubnetMask") + " " + Get(main, "MyDefaultGateway");
 
-                // J12: one reboot message per DAP with an address, at the DAP first port of the system.
+                // One reboot message per DAP with an address, at the DAP first port of the system.
                 int port = (int)Get(Get(Get(Get(main, "PrjData"), "Dapcfg"), "Dap"), "FirstPort");
                 using (var dap = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, port)))
                 {
@@ -203,7 +203,7 @@ namespace DapConfigurator.Tests
                     yield return "MORE:" + dap.Available;
                 }
 
-                // J13 and J14: IIS tools, then the output list's Copy and Clear.
+                // IIS tools, then the output list's Copy and Clear.
                 Control<ListView>(status, "ListViewActions").Items.Clear();
                 foreach (string item in new[] { "ToolStripMenuItemResetIIS", "ToolStripMenuItemRegisterASPNET", "ToolStripMenuItemStartIISService", "ToolStripMenuItemStopIISService" })
                 {
@@ -218,7 +218,7 @@ namespace DapConfigurator.Tests
                 Control<ToolStripMenuItem>(status, "ToolStripMenuItemClearOutputWindow").PerformClick();
                 yield return "LEFT:" + Output().Count;
 
-                // J21: Explorer and DiagMonitor as the tool strip starts them.
+                // Explorer and DiagMonitor as the tool strip starts them.
                 yield return "EXPLORER:" + main.GetType().BaseType.GetMethod("StartWindowsExplorer").Invoke(null, null);
                 yield return "DIAG:" + main.GetType().BaseType.GetMethod("StartDiagMonitor").Invoke(null, null);
                 logged("DiagMonitor");
@@ -235,7 +235,7 @@ namespace DapConfigurator.Tests
             }
         }
 
-        /// <summary>J22-J25: About versions, release notes, multiple systems, More lock, wrong and right password change, expert mode; the diagnostic archive.</summary>
+        /// <summary>About versions, release notes, multiple systems, More lock, wrong and right password change, expert mode; the diagnostic archive.</summary>
         [Fact]
         public void AboutVersionsModePasswordsAndArchive()
         {
@@ -258,7 +258,7 @@ namespace DapConfigurator.Tests
                 object dccfg = main.GetType().BaseType.GetProperty("Dccfg").GetValue(null);
                 Action<string> click = button => Control<Button>(about, button).PerformClick();
 
-                // J22 and J23 without login: versions, release notes, multiple systems, the More button lock.
+                // Without login: versions, release notes, multiple systems, the More button lock.
                 // With DAP-DDS running the system is active, so the mode change rebuilds the status page.
                 File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("DAPCONF_SERVICES"), "DAP-DDS"), "Status=Running\n");
                 Open(lines, () =>
@@ -277,7 +277,7 @@ namespace DapConfigurator.Tests
                 }, Take);
                 lines.Add("TYPE:" + RegKeys.GetSystemType + " " + Get(main, "MultipleSystems"));
 
-                // J23 with login: a wrong current password is refused, the right one changes it.
+                // With login: a wrong current password is refused, the right one changes it.
                 Set(dccfg, "UserMustLogin", true);
                 Set(dccfg, "Password", IPDect.EncryptionLibrary.EncryptionHandler.EncryptPassword("Secret1"));
                 Open(lines, () =>
@@ -298,7 +298,7 @@ namespace DapConfigurator.Tests
                     click("ButtonOk");
                 }, Take);
 
-                // J25: the diagnostic archive as the Archive button makes it, with the diagnostic folders an
+                // The diagnostic archive as the Archive button makes it, with the diagnostic folders an
                 // installed DiagMonitor keeps.
                 string diag = Path.Combine(Path.GetTempPath(), "diag");
                 Directory.CreateDirectory(Path.Combine(diag, "DAP Controller"));
