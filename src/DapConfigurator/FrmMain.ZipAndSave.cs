@@ -30,7 +30,7 @@ namespace DapConfigurator
             // The pivot is held by value, not by index, so the swaps below cannot move it.
             // Requires a non-empty range: with an empty array, index (0 + -1) / 2 = 0 still
             // throws.
-            string tmpPwr = files[(first + last) / 2];
+            string pivot = files[(first + last) / 2];
 
             Diag.TraceProgramFlow();
             
@@ -38,12 +38,12 @@ namespace DapConfigurator
             {
                 // Both scans stop at an element equal in priority to the pivot, so they never run
                 // past the range.
-                while (FileHandler.GetFilePriority(files[j]) < FileHandler.GetFilePriority(tmpPwr))
+                while (FileHandler.GetFilePriority(files[j]) < FileHandler.GetFilePriority(pivot))
                 {
                     j += 1;
                 }
 
-                while (FileHandler.GetFilePriority(files[i]) > FileHandler.GetFilePriority(tmpPwr))
+                while (FileHandler.GetFilePriority(files[i]) > FileHandler.GetFilePriority(pivot))
                 {
                     i -= 1;
                 }

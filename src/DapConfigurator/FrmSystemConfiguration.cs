@@ -397,12 +397,12 @@ namespace DapConfigurator
                 {
                     if (i != j)
                     {
-                        int i1 = boAdm.FirstRpn[i];
-                        int i2 = boAdm.LastRpn[i];
-                        string w = boAdm.SubnetIP[i];
-                        string x2 = boAdm.SubnetMask[i];
-                        string y = boAdm.SubnetName[i];
-                        int z = boAdm.TimeOffset[i];
+                        int firstRpn = boAdm.FirstRpn[i];
+                        int lastRpn = boAdm.LastRpn[i];
+                        string subnetIP = boAdm.SubnetIP[i];
+                        string subnetMask = boAdm.SubnetMask[i];
+                        string subnetName = boAdm.SubnetName[i];
+                        int timeOffset = boAdm.TimeOffset[i];
 
                         // Any swap means the input was not sorted.
                         ret = false;
@@ -414,12 +414,12 @@ namespace DapConfigurator
                         boAdm.SubnetName[i] = boAdm.SubnetName[j];
                         boAdm.TimeOffset[i] = boAdm.TimeOffset[j];
 
-                        boAdm.FirstRpn[j] = i1;
-                        boAdm.LastRpn[j] = i2;
-                        boAdm.SubnetIP[j] = w;
-                        boAdm.SubnetMask[j] = x2;
-                        boAdm.SubnetName[j] = y;
-                        boAdm.TimeOffset[j] = z;
+                        boAdm.FirstRpn[j] = firstRpn;
+                        boAdm.LastRpn[j] = lastRpn;
+                        boAdm.SubnetIP[j] = subnetIP;
+                        boAdm.SubnetMask[j] = subnetMask;
+                        boAdm.SubnetName[j] = subnetName;
+                        boAdm.TimeOffset[j] = timeOffset;
                     }
 
                     i++;
